@@ -1,0 +1,16 @@
+using UnityEngine;
+
+public class AnimalDialogueManager : MonoBehaviour
+{
+    void Start()
+    {
+
+    }
+    void Update()
+    {
+
+    }
+    public void BtnOnClick()
+    {
+    }
+}
