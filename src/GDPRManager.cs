@@ -24,7 +24,7 @@ public class GDPRManager : SingeltonClass<GDPRManager>
     private bool isEuropeRegion = false;
 
     private string ipstackApiKey = "YOUR_IPSTACK_ACCESS_KEY";
-    private string baseApi = "https://api.ipstack.com/check?access_key=";
+    public string baseApi = "https://api.ipstack.com/check?access_key=";
 
     private void OnEnable()
     {
@@ -58,6 +58,8 @@ public class GDPRManager : SingeltonClass<GDPRManager>
     // Start is called before the first frame update
     void Start()
     {
+        LoadFromPlayerPrefs();
+        CheckInternetStatus();
     }
 
     // Update is called once per frame
@@ -97,9 +99,10 @@ public class GDPRManager : SingeltonClass<GDPRManager>
         WWW www = new WWW(api);
         yield return www;
 
-        // On a failed request the coroutine just stops, so the game stays paused and no ads start.
+        // On a failed request the game runs on and no ads start.
         if (www.error != null)
         {
+            Time.timeScale = 1;
             yield break;
         }
 
@@ -113,9 +116,13 @@ public class GDPRManager : SingeltonClass<GDPRManager>
             Debug.Log($"mopub >> DetectLocationCalled:Europe Country");
             isEuropeRegion = true;
             SaveInPlayerPrefs();
-            // The popup only appears while no answer is stored; if consent was already given the
-            // game stays paused here.
+            // The popup only appears while no answer is stored; a stored answer starts the ads at once.
             DisplayConsetPanel_FirstTime();
+            if (isConsentGiven)
+            {
+                InitializeAds(true);
+                Time.timeScale = 1;
+            }
         }
         else
         {
@@ -275,8 +282,7 @@ public class GDPRManager : SingeltonClass<GDPRManager>
             //noneed to initialize GA
         }
 
-        // The banner unit list is passed here; interstitialAdPlaces is never used.
-        MoPubAndroid.LoadInterstitialPluginsForAdUnits(bannerAdPlaces);
+        MoPubAndroid.LoadInterstitialPluginsForAdUnits(interstitialAdPlaces);
     }
 
 

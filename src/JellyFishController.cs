@@ -18,6 +18,8 @@ public class JellyFishController : NPCEnemy
     void Start()
     {
         getPlayer();
+        // Four health: two fireballs or one thunderball kill it.
+        setComponents(4);
     }
 
     /// <summary>

@@ -41,7 +41,7 @@ public class LevelCompleteListener : MonoBehaviour {
 
 		// Unlocks one more level only when the player just beat the highest unlocked level and it
 		// is not the final one, so replaying an earlier level never unlocks anything.
-		if (UserPrefs.unlockLevelsArrays [0] == UserPrefs.currentLevel+1 && UserPrefs.currentLevel < Constants.totalLevels - 1) {
+		if (UserPrefs.unlockLevelsArrays [0] == UserPrefs.currentLevel+1 && UserPrefs.currentLevel < Constants.levelsPerEpisode - 1) {
 			UserPrefs.unlockLevelsArrays [0]++;
 		}
 		UserPrefs.Save ();
@@ -139,7 +139,7 @@ public class LevelCompleteListener : MonoBehaviour {
 	/// back to the menu when no episode is left.
 	/// </summary>
 	private void NextLevel()	{
-		if (UserPrefs.currentLevel + 1 < Constants.totalLevels) {
+		if (UserPrefs.currentLevel + 1 < Constants.levelsPerEpisode) {
 
 			if(UserPrefs.currentLevel < 23){
 				// The level number stops counting up at 23, so in the last step the same level
@@ -173,7 +173,7 @@ public class LevelCompleteListener : MonoBehaviour {
 
 	private void LevelOfNextEp()
 	{
-		if(UserPrefs.currentLevel<(Constants.totalLevels-1)){
+		if(UserPrefs.currentLevel<(Constants.levelsPerEpisode-1)){
 			UserPrefs.currentLevel++;
 		}
 		if (MenuManager.Instance.isVehicleMenuPresent) {
@@ -188,7 +188,7 @@ public class LevelCompleteListener : MonoBehaviour {
 
 	private void UnlockNextEpisode()
 	{
-		if (UserPrefs.currentLevel >= Constants.totalLevels) {
+		if (UserPrefs.currentLevel >= Constants.levelsPerEpisode) {
 			Debug.Log ("Next Episode Unlocked");
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;
@@ -245,6 +245,11 @@ public class LevelCompleteListener : MonoBehaviour {
 		Debug.Log ("lordetec--游戏成功--SetMissionType--："+Constants.currentLevelType+"任务数量："+Variables.currentMissionCount+"当前关卡："+UserPrefs.currentLevel);
 	}
 		
+	// Massacre only (the button is hidden in career): sends the saved score, then shows the board.
+	// Needs a Config in the scene.
 	public void LeaderBoard(){
+		Config config = FindObjectOfType<Config> ();
+		config.UpdateScore ();
+		config.ShowLeaderBoard ();
 	}
 }

@@ -92,7 +92,7 @@ public class LevelFailListener : MonoBehaviour {
 	/// </summary>
 	private void ShowSkipMenu(){
 		// if this is the last level
-		if (UserPrefs.currentLevel + 1 > Constants.totalLevels) {
+		if (UserPrefs.currentLevel + 1 > Constants.levelsPerEpisode) {
 			// if there are more episodes remaining
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length && !UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode]) {
 				GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSKIP);
@@ -125,7 +125,7 @@ public class LevelFailListener : MonoBehaviour {
 	/// than in the level-complete dialog.
 	/// </summary>
 	private void NextLevel()	{
-		if (UserPrefs.currentLevel + 1 > Constants.totalLevels) {
+		if (UserPrefs.currentLevel + 1 > Constants.levelsPerEpisode) {
 
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;
@@ -170,7 +170,7 @@ public class LevelFailListener : MonoBehaviour {
 	/// </summary>
 	private void UnlockNextEpisode()
 	{
-		if (UserPrefs.currentLevel >= Constants.totalLevels) {
+		if (UserPrefs.currentLevel >= Constants.levelsPerEpisode) {
 			Debug.Log ("Next Episode Unlocked");
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;

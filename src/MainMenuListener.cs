@@ -117,7 +117,9 @@ public class MainMenuListener :  MonoBehaviour {
 		}
 	}
 
+	// Needs a Config in the scene.
 	public void LeaderBoard () {
+		FindObjectOfType<Config> ().ShowLeaderBoard ();
 	}
 
 	

@@ -15,8 +15,21 @@ public class NPCEnemy : NPC
     protected float attackDuration;
     protected float attackTimeStamp;
 
+    /// <summary>
+    /// Needs setComponents first for npcHealth. The hit that kills plays the death animation and
+    /// stops the NPC; later hits do nothing.
+    /// </summary>
     public virtual void getHit(int damage)
     {
+        if (!npcHealth.getDeathStatus())
+        {
+            npcHealth.reduceHealth(damage);
+            if (npcHealth.getDeathStatus())
+            {
+                NPCAnim.deathAnimation();
+                isActive = false;
+            }
+        }
     }
 
     /// <summary>

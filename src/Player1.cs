@@ -224,8 +224,35 @@ public class Player1 : MonoBehaviour
     }
 
     //Player Spell Attack with given SpellID
+    // While its counter lasts, the spell appears at the SpellCastBody child and ReleaseSpell throws
+    // it half a second later; with none left, the spell menu opens for that spell.
     public void SpellAttack(int spellID)
     {
+        if (playerHealth.getDeathStatus() || isSpellCast)
+        {
+            return;
+        }
+        bool isFire = spellID == Constants.FIRE_SPELL_ID;
+        if ((isFire ? UserPrefs.fireSpellCounter : UserPrefs.thunderSpellCounter) > 0)
+        {
+            if (isFire)
+                UserPrefs.fireSpellCounter--;
+            else
+                UserPrefs.thunderSpellCounter--;
+            GameObject spell = isFire ? playerPower.getFireBallSpell() : playerPower.getThunderSpell();
+            Transform castBody = transform.Find(Constants.SPELL_CAST_BODY);
+            spellPower = (GameObject)Instantiate(spell, castBody.position, castBody.rotation);
+            spellPower.transform.SetParent(castBody);
+            isSpellCast = true;
+            UserPrefs.Save();
+            eventHandler.UpdateLabels();
+            Invoke("ReleaseSpell", 0.5f);
+        }
+        else
+        {
+            Variables.depletedSpellID = spellID;
+            Instantiate(Resources.Load("uGUIMenus/BuyMoreSpell"));
+        }
     }
 
 
@@ -257,6 +284,21 @@ public class Player1 : MonoBehaviour
     //Player GetHit Action
     public void GetHit(int damage, int hitTrigger)
     {
+        // A dead player takes no more hits; the hit that kills plays the death animation and fails
+        // the level.
+        if (!playerHealth.getDeathStatus())
+        {
+            playerHealth.reduceHealth(damage);
+            if (playerHealth.getDeathStatus())
+            {
+                playerAnimation.DeathAnimation();
+                Camera.main.GetComponent<GameOverManager>().LevelFail();
+            }
+            else
+            {
+                playerAnimation.GetHitAnimation();
+            }
+        }
     }
     //Restart GamePlay Scene
     void restartGamePlay()

@@ -3,10 +3,45 @@ using System;
 using UnityEngine.SceneManagement;
 using Object = UnityEngine.Object;
 
-public class Ads : SingletonForScripts<Ads>
+public class AdsManager : SingeltonBase<AdsManager>
 {
     void Start()
     {
+    }
+
+    /// <summary>
+    /// Shows the interstitial requested before and requests the next one. No ad while ads are
+    /// removed.
+    /// </summary>
+    public void DisplayAd()
+    {
+        if (UserPrefs.isIgnoreAds)
+        {
+            return;
+        }
+        ShowMopubInstertitial();
+        RequestForMopubInstertitialAd();
+    }
+
+    /// <summary>
+    /// Requests the video shown at the end of the level by ShowMopubAdOnLevelEnd.
+    /// </summary>
+    public void RequestForMopubAd()
+    {
+        if (UserPrefs.isIgnoreAds)
+        {
+            return;
+        }
+        RequestForMopubVideoAd();
+    }
+
+    public void ShowMopubAdOnLevelEnd()
+    {
+        if (UserPrefs.isIgnoreAds)
+        {
+            return;
+        }
+        ShowMopubVideo();
     }
 
     /// <summary>

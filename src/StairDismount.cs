@@ -1,0 +1,7 @@
+using UnityEngine;
+
+/// <summary>
+/// Ragdoll root; each RagdollPartScript keeps a reference to it.
+/// </summary>
+public class StairDismount : MonoBehaviour {
+}

@@ -1,0 +1,23 @@
+// Stand-in for UnityEngine.Input: key, mouse and touch state the host sets (StandIn.PressKey/Tap) for one frame.
+using System.Collections.Generic;
+
+namespace UnityEngine
+{
+	public static class Input
+	{
+		internal static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		internal static readonly List<Touch> touchList = new List<Touch>();
+		internal static bool mouseDown;
+
+		internal static void Clear() { keys.Clear(); touchList.Clear(); mouseDown = false; }
+
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
+		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
+		public static bool GetMouseButton(int button) { return button == 0 && mouseDown; }
+		public static Vector3 mousePosition { get; internal set; }
+		public static int touchCount { get { return touchList.Count; } }
+		public static Touch GetTouch(int index) { return touchList[index]; }
+		public static Touch[] touches { get { return touchList.ToArray(); } }
+	}
+}

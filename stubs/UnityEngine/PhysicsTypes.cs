@@ -1,0 +1,107 @@
+// Stand-in for Unity's physics components and contact records: Collider, BoxCollider, MeshCollider, Rigidbody,
+// CharacterController, Collision, ControllerColliderHit, RaycastHit. There is no simulation: contacts come from
+// the host (StandIn.BeginContact), Rigidbody and CharacterController moves go straight to the transform.
+namespace UnityEngine
+{
+	public class Collider : Component
+	{
+		public bool enabled { get; set; } = true;
+		public bool isTrigger { get; set; }
+		public Rigidbody attachedRigidbody
+		{
+			get { for (Transform t = transform; t != null; t = t.parent) { var r = t.GetComponent<Rigidbody>(); if (r != null) return r; } return null; }
+		}
+		// Local box of the shape; the world bounds are that box scaled, turned and moved by the transform chain.
+		internal virtual Vector3 LocalCenter { get { return Vector3.zero; } }
+		internal virtual Vector3 LocalSize { get { return Vector3.one; } }
+		public Bounds bounds
+		{
+			get
+			{
+				Vector3 s = Vector3.one;
+				for (Transform t = transform; t != null; t = t.parent) s = Vector3.Scale(s, t.localScale);
+				Quaternion q = transform.rotation;
+				Vector3 e = Vector3.Scale(LocalSize, s) * 0.5f;
+				Vector3 ax = q * new Vector3(e.x, 0, 0), ay = q * new Vector3(0, e.y, 0), az = q * new Vector3(0, 0, e.z);
+				Vector3 ext = new Vector3(Mathf.Abs(ax.x) + Mathf.Abs(ay.x) + Mathf.Abs(az.x),
+					Mathf.Abs(ax.y) + Mathf.Abs(ay.y) + Mathf.Abs(az.y), Mathf.Abs(ax.z) + Mathf.Abs(ay.z) + Mathf.Abs(az.z));
+				return new Bounds(transform.position + q * Vector3.Scale(LocalCenter, s), ext * 2);
+			}
+		}
+	}
+
+	public class BoxCollider : Collider
+	{
+		public Vector3 center { get; set; }
+		public Vector3 size { get; set; } = Vector3.one;
+		internal override Vector3 LocalCenter { get { return center; } }
+		internal override Vector3 LocalSize { get { return size; } }
+	}
+
+	public class MeshCollider : Collider { }
+
+	public enum CollisionFlags { None = 0, Sides = 1, Above = 2, Below = 4 }
+
+	public class CharacterController : Collider
+	{
+		public Vector3 center { get; set; }
+		public float height { get; set; } = 2;
+		public float radius { get; set; } = 0.5f;
+		internal override Vector3 LocalCenter { get { return center; } }
+		internal override Vector3 LocalSize { get { return new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2); } }
+		// No world geometry to stop it: the whole motion is applied.
+		public CollisionFlags Move(Vector3 motion)
+		{
+			if (!enabled) return CollisionFlags.None;
+			transform.position = transform.position + motion;
+			return CollisionFlags.None;
+		}
+	}
+
+	public class Rigidbody : Component
+	{
+		public bool isKinematic { get; set; }
+		public bool useGravity { get; set; } = true;
+		public float mass { get; set; } = 1;
+		public RigidbodyConstraints constraints { get; set; }
+		public Vector3 velocity { get; set; }
+		public Vector3 position { get { return transform.position; } set { transform.position = value; } }
+		public Quaternion rotation { get { return transform.rotation; } set { transform.rotation = value; } }
+		public void MovePosition(Vector3 p) { transform.position = p; }
+		public void MoveRotation(Quaternion r) { transform.rotation = r; }
+		// The velocity is kept (nothing integrates it): force over one fixed step, as Unity's default ForceMode.Force.
+		public void AddForce(Vector3 force)
+		{
+			if (!isKinematic) velocity = velocity + force / mass * 0.02f;
+		}
+	}
+
+	public class Collision
+	{
+		public Collision(Collider other) { collider = other; }
+		public Collider collider { get; private set; }
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+	}
+
+	public class ControllerColliderHit
+	{
+		public ControllerColliderHit(CharacterController controller, Collider other) { this.controller = controller; collider = other; }
+		public CharacterController controller { get; private set; }
+		public Collider collider { get; private set; }
+		public GameObject gameObject { get { return collider.gameObject; } }
+		public Transform transform { get { return collider.transform; } }
+		public Rigidbody rigidbody { get { return collider.attachedRigidbody; } }
+	}
+
+	public struct RaycastHit
+	{
+		public Vector3 point { get; set; }
+		public Vector3 normal { get; set; }
+		public float distance { get; set; }
+		public Collider collider { get; set; }
+		public Transform transform { get { return collider != null ? collider.transform : null; } }
+		public Rigidbody rigidbody { get { return collider != null ? collider.attachedRigidbody : null; } }
+	}
+}
