@@ -4,7 +4,6 @@ namespace UnityEngine
 	public static class Application
 	{
 		public static int loadedLevel { get; internal set; } = -1;
-		public static string loadedLevelName { get; internal set; } = "";
 		public static int targetFrameRate { get; set; } = -1;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 
@@ -18,6 +17,5 @@ namespace UnityEngine
 			StandIn.OpenedUrls.Add(url);
 			Debug.Log("OpenURL: " + url);
 		}
-		public static void Quit() { Debug.Log("Application.Quit"); }
 	}
 }

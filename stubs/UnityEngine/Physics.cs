@@ -31,10 +31,5 @@ namespace UnityEngine
 			}
 			return hit;
 		}
-		public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance)
-		{
-			RaycastHit h;
-			return Raycast(new Ray(origin, direction), out h, maxDistance);
-		}
 	}
 }

@@ -49,12 +49,27 @@ namespace UnityEngine
 		public float radius { get; set; } = 0.5f;
 		internal override Vector3 LocalCenter { get { return center; } }
 		internal override Vector3 LocalSize { get { return new Vector3(radius * 2, Mathf.Max(height, radius * 2), radius * 2); } }
-		// No world geometry to stop it: the whole motion is applied.
+		public bool isGrounded { get; private set; }
+		// No physics world: the whole motion is applied, except that a fall stops on the top of an enabled,
+		// non-trigger collider of another object under the mover, and steps up to 0.3 (Unity's stepOffset) are climbed.
 		public CollisionFlags Move(Vector3 motion)
 		{
 			if (!enabled) return CollisionFlags.None;
+			Bounds b = bounds;
+			float bottom = b.min.y, to = bottom + motion.y, top = float.NegativeInfinity;
+			Vector3 c = b.center + motion;
+			if (motion.y < 0)
+				foreach (var o in Object.FindObjectsOfType<Collider>())
+				{
+					if (!o.enabled || o.isTrigger || o.transform.root == transform.root) continue;
+					Bounds ob = o.bounds;
+					float t = ob.max.y;
+					if (t <= bottom + 0.3f && t > to && t > top && c.x >= ob.min.x && c.x <= ob.max.x && c.z >= ob.min.z && c.z <= ob.max.z) top = t;
+				}
+			isGrounded = !float.IsNegativeInfinity(top);
+			if (isGrounded) motion.y = top - bottom;
 			transform.position = transform.position + motion;
-			return CollisionFlags.None;
+			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}
 	}
 

@@ -202,8 +202,6 @@ namespace UnityEngine
 			Compact();
 			var s = scenes[name];
 			Application.loadedLevel = s.Key;
-			Application.loadedLevelName = name;
-			Time.timeSinceLevelLoad = 0;
 			RunDeferred(s.Value);
 			foreach (var op in ops) op.isDone = true;
 		}
@@ -328,10 +326,7 @@ namespace UnityEngine
 			{
 				float dt = seconds * Time.timeScale;
 				Time.frameCount++;
-				Time.unscaledDeltaTime = seconds;
-				Time.realtimeSinceStartup += seconds;
 				Time.time += dt;
-				Time.timeSinceLevelLoad += dt;
 				fixedAccum += dt;
 				int steps = 0;
 				while (fixedAccum >= Time.fixedDeltaTime - 1e-5f)

@@ -19,11 +19,10 @@ namespace UnityEngine
 			Engine.scenes.Clear(); Engine.prefabs.Clear(); Resources.templates.Clear();
 			Engine.pendingScene = null; Engine.pendingOps.Clear(); Engine.deferDepth = 0; Engine.fixedAccum = 0;
 			Input.Clear(); Input.mousePosition = Vector3.zero;
-			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0; Time.timeSinceLevelLoad = 0;
-			Time.realtimeSinceStartup = 0; Time.unscaledDeltaTime = 0;
+			Time.time = 0; Time.deltaTime = 0; Time.timeScale = 1; Time.frameCount = 0;
 			PlayerPrefs.Forget();
 			LeafState.Reset();
-			Application.loadedLevel = -1; Application.loadedLevelName = "";
+			Application.loadedLevel = -1;
 			Application.internetReachability = NetworkReachability.NotReachable;
 			OpenedUrls.Clear();
 		}
