@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Outfit toggle on the selection menu. It needs "MenuMermaids", whose first Variables.totalCats
+/// Outfit toggle on the selection menu. It needs "MenuPlayers", whose first Variables.totalCats
 /// children are the characters, and a "btn_Back" holding SelectionMenuHandler.
 /// </summary>
 public class GlassesToggleController : MonoBehaviour
@@ -12,7 +12,7 @@ public class GlassesToggleController : MonoBehaviour
     private int preGlasses = -1;
     private void Start()
     {
-        GameObject allCats = GameObject.Find("MenuMermaids");
+        GameObject allCats = GameObject.Find("MenuPlayers");
         cats = new GameObject[Variables.totalCats];
         handler = GameObject.Find("btn_Back").GetComponent<SelectionMenuHandler>();
 

@@ -6,7 +6,7 @@ public class HatsToggleController : MonoBehaviour {
 	private SelectionMenuHandler handler;
 	private int preHat = -1;
 	private void Start(){
-		GameObject allCats = GameObject.Find("MenuMermaids");
+		GameObject allCats = GameObject.Find("MenuPlayers");
 		cats = new GameObject[Variables.totalCats];
 		handler = GameObject.Find("btn_Back").GetComponent<SelectionMenuHandler>();
 		for(int i=0;i<Variables.totalCats;i++){

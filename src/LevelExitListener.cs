@@ -10,9 +10,7 @@ public class LevelExitListener : MonoBehaviour {
 	void Start () {
 		manager = GameObject.Find ("Manager");
 
-		// The Start check looks for "btnCancel", but the click handler tests "btn_Cancel"; the two
-		// names differ.
-		if (gameObject.name.Equals ("btnCancel")) {
+		if (gameObject.name.Equals ("btn_Cancel")) {
 			SubMenuManager.Instance.EnableBackground();
 		}
 		Debug.Log ("暂停名字=" + gameObject.name);
@@ -78,10 +76,6 @@ public class LevelExitListener : MonoBehaviour {
 		}
 	}
 
-	/// <summary>
-	/// This copy gives some levels a different type than the other dialogs, e.g. level 3 is
-	/// ANIMAL_KILLING here but HUMAN_KILLING there.
-	/// </summary>
 	private void setMissionType()
 	{
 		if (Variables._gameMode.Equals (GameManager.GameMode.MASSACRE)) {
@@ -91,12 +85,12 @@ public class LevelExitListener : MonoBehaviour {
 		if(UserPrefs.currentLevel == 0 ||
 			UserPrefs.currentLevel == 1 ||
 			UserPrefs.currentLevel == 2 ||
-			UserPrefs.currentLevel == 6 ||
-			UserPrefs.currentLevel == 7 ||
-			UserPrefs.currentLevel == 8 ||
+			UserPrefs.currentLevel == 3 ||
+			UserPrefs.currentLevel == 4 ||
+			UserPrefs.currentLevel == 5 ||
 			UserPrefs.currentLevel == 9 ||
-			UserPrefs.currentLevel == 13 ||
-			UserPrefs.currentLevel == 14 ||	
+			UserPrefs.currentLevel == 11 ||
+			UserPrefs.currentLevel == 13 ||	
 			UserPrefs.currentLevel == 15 ||
 			UserPrefs.currentLevel == 16 ||
 			UserPrefs.currentLevel == 17 ||
@@ -106,12 +100,12 @@ public class LevelExitListener : MonoBehaviour {
 			UserPrefs.currentLevel == 23){
 			Constants.currentLevelType = Constants.LevelType.HUMAN_KILLING;
 		}
-		else if(UserPrefs.currentLevel == 3 ||
-			UserPrefs.currentLevel == 4 ||
-			UserPrefs.currentLevel == 5 ||
+		else if(UserPrefs.currentLevel == 6 ||
+			UserPrefs.currentLevel == 7 ||
+			UserPrefs.currentLevel == 8 ||
 			UserPrefs.currentLevel == 10 ||
-			UserPrefs.currentLevel == 11 ||
 			UserPrefs.currentLevel == 12 ||
+			UserPrefs.currentLevel == 14 ||
 			UserPrefs.currentLevel == 20 ||
 			UserPrefs.currentLevel == 19){
 			Constants.currentLevelType = Constants.LevelType.ANIMAL_KILLING;

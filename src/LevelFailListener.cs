@@ -81,9 +81,7 @@ public class LevelFailListener : MonoBehaviour {
 		}
 
 		Time.timeScale = 1;
-		// This looks for the "LevelComplete" tag, not "LevelFail", so it closes a different dialog
-		// than this one.
-		Destroy (GameObject.FindWithTag("LevelComplete"));
+		Destroy (GameObject.FindWithTag("LevelFail"));
 		Resources.UnloadUnusedAssets();
 	}
 	/// <summary>
@@ -92,7 +90,7 @@ public class LevelFailListener : MonoBehaviour {
 	/// </summary>
 	private void ShowSkipMenu(){
 		// if this is the last level
-		if (UserPrefs.currentLevel + 1 > Constants.levelsPerEpisode) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
 			// if there are more episodes remaining
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length && !UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode]) {
 				GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSKIP);
@@ -104,7 +102,7 @@ public class LevelFailListener : MonoBehaviour {
 			}
 		}
 		// if the next level is not locked (it is unlocked)
-		else if(UserPrefs.currentLevel + 1 <= UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]){
+		else if(UserPrefs.currentLevel + 1 < UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]){
 			NextLevel ();
 		}
 		else{
@@ -120,12 +118,8 @@ public class LevelFailListener : MonoBehaviour {
 			}
 		}
 	}
-	/// <summary>
-	/// Here the episode moves on only after currentLevel passes totalLevels, which is a later point
-	/// than in the level-complete dialog.
-	/// </summary>
 	private void NextLevel()	{
-		if (UserPrefs.currentLevel + 1 > Constants.levelsPerEpisode) {
+		if (UserPrefs.currentLevel + 1 >= Constants.levelsPerEpisode) {
 
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray [UserPrefs.currentEpisode] = true;

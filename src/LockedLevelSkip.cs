@@ -12,10 +12,12 @@ public class LockedLevelSkip : MonoBehaviour
     }
     public void OnBtnCancel()
     {
+        Destroy(GameObject.FindWithTag("LockedLevelSkip"));
         GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSELECTIONMENU);
     }
     public void onBtnYes()
     {
+        Destroy(GameObject.FindWithTag("LockedLevelSkip"));
         UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] + 1;
         GameManager.Instance.SubtractCoins(50);
         UserPrefs.Save();

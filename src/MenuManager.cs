@@ -306,6 +306,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 //卸载未使用的资源。
                 Resources.UnloadUnusedAssets();
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+                PauseResume._instance.resumeGame();
             } return;
             case GameManager.GameState.THANKYOU:
             {

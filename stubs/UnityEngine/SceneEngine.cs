@@ -188,7 +188,8 @@ namespace UnityEngine
 			var op = new AsyncOperation();
 			pendingScene = name;
 			pendingOps.Add(op);
-			if (!inFrame) LoadPending();
+			// Only the host's first load, before any scene, is done at once; later loads wait for the end of the frame.
+			if (!inFrame && Application.loadedLevel < 0) LoadPending();
 			return op;
 		}
 
