@@ -181,7 +181,7 @@ public static class MenuScene
 		{
 			var part = UI(n, buy);
 			part.AddComponent<CanvasGroup>();
-			Label("lbl_Price", part);
+			Label("lbl_Buy" + n, part);
 		}
 		sel("btn_Store");
 		sel("btn_Twitter");

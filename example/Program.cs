@@ -151,6 +151,14 @@ public static class Host
 	static string Show(string name)
 	{
 		var go = Named(name) ?? Live().FirstOrDefault(g => g.name == name);
+		int slash = name.IndexOf('/');
+		if (go == null && slash > 0)
+		{
+			// A path: the first object of that name, then its child path (inactive ones too).
+			var top = Named(name.Substring(0, slash)) ?? Live().FirstOrDefault(g => g.name == name.Substring(0, slash));
+			var t = top == null ? null : top.transform.Find(name.Substring(slash + 1));
+			go = t == null ? null : t.gameObject;
+		}
 		if (go == null) return "no object named " + name;
 		var pos = go.transform.position;
 		string s = string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position ({2:0.##}, {3:0.##}, {4:0.##})", name, go.activeInHierarchy, pos.x, pos.y, pos.z);
@@ -166,6 +174,8 @@ public static class Host
 		if (tg != null) s += ", isOn " + tg.isOn;
 		var sel = go.GetComponent<Selectable>();
 		if (sel != null) s += ", interactable " + sel.interactable;
+		var mr = go.GetComponent<Renderer>();
+		if (mr != null) s += ", renderer " + (mr.enabled ? "on" : "off") + (mr.sharedMaterial != null ? " " + mr.sharedMaterial.name : "");
 		var cg = go.GetComponent<CanvasGroup>();
 		if (cg != null) s += string.Format(CultureInfo.InvariantCulture, ", alpha {0:0.##}", cg.alpha);
 		return s;

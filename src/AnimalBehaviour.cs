@@ -1,68 +1,12 @@
 using UnityEngine;
-using RAIN.Core;
 
 /// <summary>
-/// Land animal that roams random AnimalRunningPoints: its AIRig's "Target" is set to the next point, and a new
-/// one is picked on arrival.
+/// Land animal that roams random AnimalRunningPoints as HumanBehaviour roams the people's points.
 /// </summary>
-public class AnimalBehaviour : MonoBehaviour
+public class AnimalBehaviour : HumanBehaviour
 {
-
-    Refrences Data;
-    int RandomNumber;
-    public RAIN.Core.AIRig Rig;
-    [HideInInspector]
-    public bool DontRunChildTrigger;
-
-    void Awake()
+    protected override GameObject[] Points
     {
-        Data = FindObjectOfType<Refrences>();
-
-        // A rig set in the inspector takes precedence over the one found among the children.
-        if (!Rig)
-        {
-            Rig = GetComponentInChildren<AIRig>();
-        }
-    }
-
-    // Start runs on the first enable, after Refrences has filled its points in Awake.
-    void Start()
-    {
-        GenrateRandomPath();
-    }
-
-    void LateUpdate()
-    {
-        // Arrival within 2 units picks the next random point.
-        if (Vector3.Distance(transform.position, Data.AnimalRunningPoints[RandomNumber].transform.position) < 2)
-        {
-            GenrateRandomPath();
-        }
-    }
-
-    public void GenrateRandomPath()
-    {
-        RandomNumber = Random.Range(0, Data.AnimalRunningPoints.Length);
-
-        Rig.AI.WorkingMemory.SetItem("Target", Data.AnimalRunningPoints[RandomNumber]);
-    }
-
-    /// <summary>
-    /// While the player is inside this object's own trigger, the child trigger does not re-route
-    /// it.
-    /// </summary>
-    private void OnTriggerEnter(Collider Collide)
-    {
-        if (Collide.CompareTag("Player"))
-        {
-            DontRunChildTrigger = true;
-        }
-    }
-    private void OnTriggerExit(Collider Collide)
-    {
-        if (Collide.CompareTag("Player"))
-        {
-            DontRunChildTrigger = false;
-        }
+        get { return Data.AnimalRunningPoints; }
     }
 }

@@ -1,28 +1,9 @@
 using UnityEngine;
 
 /// <summary>
-/// Child trigger that sends the parent animal to a new random point when the player comes near.
+/// Child trigger that sends the parent animal to a new random point when the player comes near,
+/// as the people's front trigger does (AnimalBehaviour is a HumanBehaviour).
 /// </summary>
-public class AnimalBehaviourFrontCollider : MonoBehaviour
+public class AnimalBehaviourFrontCollider : HumanBehaviourChangePathFrontColliderTrigger
 {
-    [HideInInspector]
-    public AnimalBehaviour obj;
-
-    void Start()
-    {
-        obj = GetComponentInParent<AnimalBehaviour>();
-    }
-
-    private void OnTriggerEnter(Collider Collide)
-    {
-        if (Collide.CompareTag("Player"))
-        {
-            // Skipped while the player is already inside the parent's trigger, so the animal is
-            // not re-routed on every overlap.
-            if (!obj.DontRunChildTrigger)
-            {
-                obj.GenrateRandomPath();
-            }
-        }
-    }
 }

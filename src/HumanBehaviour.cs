@@ -8,7 +8,7 @@ using RAIN.Core;
 public class HumanBehaviour : MonoBehaviour
 {
 
-    Refrences Data;
+    protected Refrences Data;
     int RandomNumber;
     public RAIN.Core.AIRig Rig;
     [HideInInspector]
@@ -31,10 +31,16 @@ public class HumanBehaviour : MonoBehaviour
         GenrateRandomPath();
     }
 
+    // The points this walker roams between.
+    protected virtual GameObject[] Points
+    {
+        get { return Data.RunningPoints; }
+    }
+
     void LateUpdate()
     {
         // Arrival within 2 units picks the next random point.
-        if (Vector3.Distance(transform.position, Data.RunningPoints[RandomNumber].transform.position) < 2)
+        if (Vector3.Distance(transform.position, Points[RandomNumber].transform.position) < 2)
         {
             GenrateRandomPath();
         }
@@ -42,9 +48,9 @@ public class HumanBehaviour : MonoBehaviour
 
     public void GenrateRandomPath()
     {
-        RandomNumber = Random.Range(0, Data.RunningPoints.Length);
+        RandomNumber = Random.Range(0, Points.Length);
 
-        Rig.AI.WorkingMemory.SetItem("Target", Data.RunningPoints[RandomNumber]);
+        Rig.AI.WorkingMemory.SetItem("Target", Points[RandomNumber]);
     }
 
     /// <summary>

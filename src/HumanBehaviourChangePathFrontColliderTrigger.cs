@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Child trigger that sends the parent person to a new random point when the player comes near.
+/// Child trigger that sends the parent person (or animal) to a new random point when the player comes near.
 /// </summary>
 public class HumanBehaviourChangePathFrontColliderTrigger : MonoBehaviour
 {

@@ -63,6 +63,9 @@ public class SelectionMenuHandler : MonoBehaviour {
 		// per button.
 		if (gameObject.name.Equals ("btn_Cat"))
 			Invoke ("StartAnimating", 1f);
+		btn_Cat 	= GameObject.Find ("btn_Cat");
+		btn_Hat 	= GameObject.Find ("btn_Hat");
+		btn_Glasses 	= GameObject.Find ("btn_Glasses");
 		btn_Shoes 	= GameObject.Find ("btn_Shoes");
 
 		btn_Play = GameObject.Find ("btn_Play");

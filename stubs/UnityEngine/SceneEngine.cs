@@ -308,12 +308,18 @@ namespace UnityEngine
 			}
 		}
 
+		// An object destroyed before its first frame (as a singleton's duplicate in Awake) never starts, as in Unity.
+		static bool Dying(Component c)
+		{
+			return destroyQueue.Any(d => d.Value <= Time.time + 1e-5f && ((object)d.Key == c || (object)d.Key == c.gameObject));
+		}
+
 		static void RunStarts()
 		{
 			for (int i = 0; i < components.Count; i++)
 			{
 				var c = components[i];
-				if (c.destroyed || !c.onEnabled || c.started || c.deferred) continue;
+				if (c.destroyed || !c.onEnabled || c.started || c.deferred || Dying(c)) continue;
 				c.started = true;
 				Call(c, "Start");
 			}

@@ -1,0 +1,62 @@
+using System;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+// Each test starts the game as `dotnet run --project example` does, from an empty world and empty
+// prefs, and plays it through the host's own commands.
+public abstract class GameTest : IDisposable
+{
+	protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+
+	protected GameTest()
+	{
+		Environment.SetEnvironmentVariable("PLAYERPREFS_FILE", prefsFile);
+		Environment.SetEnvironmentVariable("GAME_NETWORK", null);
+		Environment.SetEnvironmentVariable("GDPR_LOOKUP_URL", null);
+		FreshProcess();
+	}
+
+	// What a restart of the program forgets: the world, the stand-ins' records and every static value.
+	protected void FreshProcess()
+	{
+		StandIn.Reset();
+		MoPubAndroid.Reset();
+		GameAnalyticsSDK.GameAnalytics.Reset();
+		AdsMananger.Reset();
+		MyAdvertisementManager.Reset();
+		StoreManager.Reset();
+		typeof(Constants).TypeInitializer.Invoke(null, null);
+		typeof(Variables).TypeInitializer.Invoke(null, null);
+		UserPrefs.Load();
+	}
+
+	// Starts the game as the start does, after a restart when asked.
+	protected void Launch()
+	{
+		Host.Start();
+	}
+
+	// Runs host commands, one a line; returns all they printed.
+	protected string Play(params string[] commands)
+	{
+		return string.Join("\n", commands.Select(Host.Run));
+	}
+
+	protected static GameManager.GameState State()
+	{
+		return GameManager.Instance.GetCurrentGameState();
+	}
+
+	protected static GameObject Find(string name)
+	{
+		return StandIn.Objects.LastOrDefault(g => g != null && g.name == name && g.activeInHierarchy);
+	}
+
+	public void Dispose()
+	{
+		StandIn.Reset();
+		if (File.Exists(prefsFile)) File.Delete(prefsFile);
+	}
+}

@@ -1,0 +1,16 @@
+using Xunit;
+
+public class LaunchTests : GameTest
+{
+	[Fact]
+	public void LaunchShowsTheMainMenuWithSavedProgressAndABanner()
+	{
+		UnityEngine.PlayerPrefs.SetInt("totalCoins", 120);
+		FreshProcess();
+		Launch();
+		Assert.Equal(GameManager.GameState.MAINMENU, State());
+		Assert.Equal(120, UserPrefs.totalCoins);
+		Assert.NotNull(Find("btn_PlayMM"));
+		Assert.Contains(AdsMananger.Calls, c => c.StartsWith("banner:"));
+	}
+}
