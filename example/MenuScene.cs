@@ -219,7 +219,7 @@ public static class MenuScene
 		for (int i = 0; i < 4; i++) { int k = i; Btn("btn_Hair" + (i + 1), hair.gameObject, () => hair.onToggleClicked(k)); }
 
 		// Player stats and unlock (PlayerSelectionListener).
-		var unlock = Btn<PlayerSelectionListener>("btn_Unlock", root, x => x.BtnOnClick());
+		var unlock = Btn<PlayerSelectionListener>("btn_Unlock", root, x => { x.BtnOnClick(); UnlockPopup(); });
 		unlock.gameObject.AddComponent<Canvas>();
 		unlock.gameObject.AddComponent<CanvasGroup>();
 		Label("lbl_WolfPrice", root, "", "lbl_WolfPrice");
@@ -288,6 +288,14 @@ public static class MenuScene
 		c.coinsSprite = Img("img_Coins", root);
 		foreach (var n in new[] { "btn_Yes", "btn_No", "btn_Cancel" }) Btn<SelectionMenuHandler>(n, root, x => x.BtnOnClick());
 		return root;
+	}
+
+	// btn_Unlock opens the BuyPopup as the player unlock popup: its buttons go to BuyPopUpController.onBtnClick(button).
+	static void UnlockPopup()
+	{
+		var popup = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("uGUIMenus/BuyPopup"));
+		var c = popup.GetComponent<BuyPopUpController>();
+		foreach (var b in popup.GetComponentsInChildren<Button>()) { var go = b.gameObject; b.onClick.RemoveAllListeners(); b.onClick.AddListener(() => c.onBtnClick(go)); }
 	}
 
 	static GameObject LevelThankyou()

@@ -56,7 +56,9 @@ public static class Host
 		{
 			switch (cmd)
 			{
-				case "click": say = Click(arg); break;
+				// Input (click, key, tap) is taken in a frame of its own; the frame after the command then starts
+				// what it opened, so the status and a following show see the new screen set up.
+				case "click": say = Click(arg); if (say == null) Frame(); break;
 				case "wait":
 					float s;
 					if (!TryNum(arg, out s)) { say = "wait needs seconds"; break; }
@@ -73,12 +75,12 @@ public static class Host
 				case "key":
 					KeyCode k;
 					if (!Enum.TryParse(arg, true, out k)) say = "unknown key " + arg;
-					else StandIn.PressKey(k);
+					else { StandIn.PressKey(k); Frame(); }
 					break;
 				case "tap":
 					Vector2 p;
 					if (!TryVec(a, out p)) say = "tap needs X Y";
-					else StandIn.Tap(p);
+					else { StandIn.Tap(p); Frame(); }
 					break;
 				case "touch":
 				case "part":

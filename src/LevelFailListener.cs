@@ -11,6 +11,8 @@ public class LevelFailListener : MonoBehaviour {
 		unityPlayer.GetStatic<AndroidJavaObject> ("currentActivity").Call<string> ("FailfullVideo", new object[]{ 0 });
 		Debug.Log ("lordetec--LevelFailListener--Start");
 		manager = GameObject.Find ("Manager");
+		// The failed level's health bar stops draining, so its HUD cannot fail the level loaded next.
+		Variables.isPlayerHealthBarShowing = false;
 
 		if (Variables._gameMode.Equals (GameManager.GameMode.CAREER)) {
 			GAManager.Instance.LogDesignEvent ("GamePlay:LevelFailed" + UserPrefs.currentLevel);

@@ -206,8 +206,9 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 }
                 break;
                 case GameManager.GameState.STORE: {
-                    // Both STORE and PLAYERSELECTIONMENU assume a PlayerSelectionMenu object is
-                    // open beneath.
+                    // The store replaces the menu it was opened from; a selection menu still open
+                    // beneath is refreshed.
+                    if (!GameObject.FindGameObjectWithTag("PlayerSelectionMenu")) break;
                     PlayerChoiceHandler pch= GameObject.FindGameObjectWithTag("PlayerSelectionMenu").GetComponent<PlayerChoiceHandler>();
                     pch.setPlayerOnScreen();
                     pch.buyController.setBuyPanel();
@@ -299,6 +300,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 if(targetObj != null) {
                     Destroy(targetObj);
                     Resources.UnloadUnusedAssets();
+                    SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
                 }
                 } return;
             case GameManager.GameState.PAUSEMENU: {

@@ -153,7 +153,7 @@ public class NPCDetectionManager : MonoBehaviour
 				collide.transform.localPosition = new Vector3(0,0,0);
 			}
 		}
-		else if (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 1)
+		else if (collide.CompareTag("Enemy") && collide.GetComponent<Animator>().GetFloat("GrabFactor") == 0)
 		{
 			Debug.Log("lordetec--NPCDetectionManager--MakeJawsChild 2");
 

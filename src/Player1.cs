@@ -228,7 +228,7 @@ public class Player1 : MonoBehaviour
     // it half a second later; with none left, the spell menu opens for that spell.
     public void SpellAttack(int spellID)
     {
-        if (playerHealth.getDeathStatus() || isSpellCast)
+        if (playerHealth.getDeathStatus() || (isSpellCast && spellPower))
         {
             return;
         }

@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -9,6 +10,13 @@ using Xunit;
 public abstract class GameTest : IDisposable
 {
 	protected readonly string prefsFile = Path.Combine(Path.GetTempPath(), "prefs-" + Guid.NewGuid().ToString("N") + ".txt");
+
+	// The per-run values of Constants and Variables as a new process starts with them.
+	static readonly System.Collections.Generic.KeyValuePair<FieldInfo, object>[] initial = new[] { typeof(Constants), typeof(Variables) }
+		.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+		.Where(f => !f.IsLiteral && !f.IsInitOnly)
+		.Select(f => new System.Collections.Generic.KeyValuePair<FieldInfo, object>(f, f.GetValue(null) is Array ? ((Array)f.GetValue(null)).Clone() : f.GetValue(null)))
+		.ToArray();
 
 	protected GameTest()
 	{
@@ -27,8 +35,8 @@ public abstract class GameTest : IDisposable
 		AdsMananger.Reset();
 		MyAdvertisementManager.Reset();
 		StoreManager.Reset();
-		typeof(Constants).TypeInitializer.Invoke(null, null);
-		typeof(Variables).TypeInitializer.Invoke(null, null);
+		foreach (var f in initial)
+			f.Key.SetValue(null, f.Value is Array ? ((Array)f.Value).Clone() : f.Value);
 		UserPrefs.Load();
 	}
 

@@ -13,4 +13,14 @@ public class LaunchTests : GameTest
 		Assert.NotNull(Find("btn_PlayMM"));
 		Assert.Contains(AdsMananger.Calls, c => c.StartsWith("banner:"));
 	}
+
+	[Fact]
+	public void ASavedSoundOffMutesTheGameFromTheStart()
+	{
+		UnityEngine.PlayerPrefs.SetInt("isSound", 0);
+		FreshProcess();
+		Launch();
+		var sound = UnityEngine.Object.FindObjectOfType<SoundManager>();
+		Assert.True(sound.musicSource.mute && sound.effectSource.mute && sound.moveSource.mute);
+	}
 }
