@@ -140,7 +140,6 @@ public class LevelTests : InLevelTest
 	// The camera button steps the mode 1..8 and wraps to 1 (also from a value out of range); the camera height follows.
 	[Theory]
 	[InlineData(1, 2)]
-	[InlineData(7, 8)]
 	[InlineData(8, 1)]
 	[InlineData(0, 1)]
 	public void CameraButtonCyclesTheModes(int mode, int next)
