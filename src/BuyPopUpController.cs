@@ -59,7 +59,7 @@ public class BuyPopUpController : MonoBehaviour
 				} else {
 
 					UserPrefs.totalCoins -= 6000;
-					UserPrefs.playerUnlockArray [UserPrefs.playerID] = true;
+					UserPrefs.playerUnlockArray [UserPrefs.playerID] = UserPrefs.catData [UserPrefs.playerID].catUnlocked = true;
 					UserPrefs.Save ();
 					Variables.isBtnRestoreSource = false;
 					purchasePackage ();
@@ -84,7 +84,7 @@ public class BuyPopUpController : MonoBehaviour
 				} else {
 					Debug.Log ("2020---BuyPopUpController--onBtnClick------4");
 					UserPrefs.totalCoins -= Constants.PLAYER_PRICES [UserPrefs.playerID];
-					UserPrefs.playerUnlockArray [UserPrefs.playerID] = true;
+					UserPrefs.playerUnlockArray [UserPrefs.playerID] = UserPrefs.catData [UserPrefs.playerID].catUnlocked = true;
 					UserPrefs.Save ();
 					SingeltonBase<GAManager>.Instance.LogDesignEvent ("PlayerSelection:" + UserPrefs.playerID);
 					PlayerBuyController scroll3Instance = GameObject.FindGameObjectWithTag ("PlayerSelectionMenu").GetComponent<PlayerBuyController> ();

@@ -350,7 +350,7 @@ public class GameManager : SingeltonBase<GameManager>
             {
                 for (int i = 0; i < UserPrefs.playerUnlockArray.Length; i++)
                 {
-                    UserPrefs.playerUnlockArray[i] = true;
+                    UserPrefs.playerUnlockArray[i] = UserPrefs.catData[i].catUnlocked = true;
                 }
                 UserPrefs.Save();
             }

@@ -31,20 +31,21 @@ public class LevelRateUsListener : MonoBehaviour
             Destroy(GameObject.FindWithTag("RateUs"));
             Variables.neverRateUs = true;
             UserPrefs.isRatesUS = true;
+            GoOn();
 		}
 		else if (name.Equals("btn_Later"))
         {
             SingeltonBase<GAManager>.Instance.LogDesignEvent("RateUS:Later");
 
             Destroy(GameObject.FindWithTag("RateUs"));
-            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
+            GoOn();
         }
         else if (name.Equals("btn_Cancel"))
         {
             SingeltonBase<GAManager>.Instance.LogDesignEvent("RateUS:Cancel");
             
             Destroy(GameObject.FindWithTag("RateUs"));
-            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
+            GoOn();
         }
 		else if(name.Equals("btn_Review"))
 		{
@@ -88,9 +89,19 @@ public class LevelRateUsListener : MonoBehaviour
         }
 
         UserPrefs.isRatesUS = true;
-        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
+        GoOn();
         Destroy(GameObject.FindWithTag("RateUs"));
         Resources.UnloadUnusedAssets();
+    }
+
+    // Rate-us opens after a won level or over the main menu (MainMenuListener); an answer goes on
+    // to the level complete popup, or back to the main menu it came over.
+    void GoOn()
+    {
+        if (SingeltonBase<GameManager>.Instance.GetPreviousGameState() == GameManager.GameState.MAINMENU)
+            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.GameState.MAINMENU);
+        else
+            SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.LEVELCOMPLETIONSOUND, GameManager.GameState.LEVELCOMPLETE);
     }
 
     void sendRateUsCall()

@@ -292,8 +292,9 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 Resources.UnloadUnusedAssets();
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
                 // The state is restored first so StartMenu rebuilds the screen for that previous
-                // state.
-                SingeltonBase<MenuManager>.Instance.StartMenu();
+                // state; a failed level's popup is reopened by the state change alone.
+                if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LEVELFAIL)
+                    SingeltonBase<MenuManager>.Instance.StartMenu();
                 } return;
             case GameManager.GameState.LEVELSETTINGS: {
                 targetObj = GameObject.FindWithTag("LevelSettings");

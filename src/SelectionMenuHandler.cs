@@ -710,7 +710,7 @@ public class SelectionMenuHandler : MonoBehaviour {
 			UserPrefs.totalCoins -= requiredCoins;
 			UserPrefs.totalGems -= requiredGems;
 			if(isCurrCatChanged)
-				UserPrefs.catData[currCat].catUnlocked = true;
+				UserPrefs.catData[currCat].catUnlocked = UserPrefs.playerUnlockArray[currCat] = true;
 			if(isCurrHatChanged)
 				UserPrefs.catData[currCat].unlockedHats[currHat] = true;
 			if(isCurrGlassesChanged)

@@ -30,9 +30,9 @@ public class StoreMenuListener : MonoBehaviour {
 		} else if (this.name.Equals ("btn_Back")) {
 			Destroy (GameObject.FindWithTag ("StoreMenu"));
 			Resources.UnloadUnusedAssets ();
-			// Back after a crash or time-over returns to that state without restarting the menu;
-			// from other states the menu is restarted.
-			if (SingeltonBase<GameManager>.Instance.GetPreviousGameState() != GameManager.GameState.CRASHED && SingeltonBase<GameManager>.Instance.GetPreviousGameState() != GameManager.GameState.TIMEOVER) {
+			// Back to a failed level reopens its popup without restarting the menu; from other
+			// states the menu is restarted.
+			if (SingeltonBase<GameManager>.Instance.GetPreviousGameState() != GameManager.GameState.LEVELFAIL) {
 				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState ());
 				SingeltonBase<MenuManager>.Instance.StartMenu ();
 			} else {

@@ -82,17 +82,18 @@ public class SubMenusListener {
 	}
 
 	/// <summary>
-	/// The store replaces the popup and the level selection below it; the state the popup came
-	/// from is restored first, so the store's back button returns there.
+	/// The store replaces the popup and the screen below it: the level selection, or the failed
+	/// level's popup that restoring its state reopens. The state the popup came from is restored
+	/// first, so the store's back button returns there.
 	/// </summary>
 	void OpenStore (GameObject popup) {
+		GameManager.Instance.ChangeState (GameManager.Instance.GetPreviousGameState ());
 		Object.Destroy (popup);
-		GameObject levelSelection = GameObject.FindWithTag ("LevelSelectionMenu");
-		if (levelSelection != null) {
-			Object.Destroy (levelSelection);
+		GameObject below = GameObject.FindWithTag ("LevelSelectionMenu") ?? GameObject.FindWithTag ("LevelFail");
+		if (below != null) {
+			Object.Destroy (below);
 		}
 		Resources.UnloadUnusedAssets ();
-		GameManager.Instance.ChangeState (GameManager.Instance.GetPreviousGameState ());
 		GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
 	}
 

@@ -40,8 +40,9 @@ public class EndOfLevelTests : InLevelTest
 		Play("click btn_Retry", "wait 1", "touch Mouth Person", "wait 6.5");
 		Assert.Equal(S.RATEUS, State());
 		Assert.NotNull(Find("LevelRateUs(Clone)"));
-		Play("click btn_Later", "wait 0.1");
+		Play("click btn_Never", "wait 0.1");
 		Assert.Equal(S.LEVELCOMPLETE, State());
+		Assert.NotNull(Find("LevelComplete(Clone)"));
 		Play("click btn_Home", "wait 1");
 		Assert.Equal(S.MAINMENU, State());
 		Assert.NotNull(Find("btn_PlayMM"));
@@ -103,6 +104,24 @@ public class EndOfLevelTests : InLevelTest
 		Assert.Equal(expected, State());
 		Assert.NotNull(Find(popup));
 		Assert.Null(Find("LevelFail(Clone)"));
+	}
+
+	// The store from the out-of-coins popup of a failed level: Back (the button or the key) returns to one fail popup.
+	[Theory]
+	[InlineData("click btn_Back")]
+	[InlineData("key Escape")]
+	public void TheStoreFromAFailedLevelGoesBackToItsPopup(string back)
+	{
+		EnterLevel(1);
+		Starve();
+		Play("click btn_Skip", "wait 0.1", "click btn_Store", "wait 0.5");
+		Assert.Equal(S.STORE, State());
+		Assert.Null(Find("LevelFail(Clone)"));
+		Play(back, "wait 0.5");
+		Assert.Equal(S.LEVELFAIL, State());
+		Assert.Single(StandIn.Objects, g => g != null && g.name == "LevelFail(Clone)");
+		Assert.Null(Find("StoreMenu(Clone)"));
+		Assert.Null(Find("MainMenu(Clone)"));
 	}
 
 	// Taking the offer pays 50 coins, unlocks the next level and plays it.

@@ -123,6 +123,21 @@ public class MenuTests : MenuTest
 		Assert.True(Find("MainMenuMermaid").GetComponent<Animator>().GetBool("IsSwim"));
 	}
 
+	// Every second return home from the pause menu asks for a rating over the main menu; an answer stays there.
+	[Fact]
+	public void RateUsOverTheMainMenuGoesBackToIt()
+	{
+		Launch();
+		for (int i = 0; i < 2; i++)
+			Play("click btn_PlayMM", "wait 1", "click btn_Play", "wait 1", "click btn_Level1", "wait 4", "click btn_pause", "wait 0.1", "click btn_Home", "wait 1");
+		Assert.Equal(GameManager.GameState.RATEUS, State());
+		Play("click btn_Later", "wait 0.5");
+		Assert.Equal(GameManager.GameState.MAINMENU, State());
+		Assert.Null(Tagged("RateUs"));
+		Assert.Null(Tagged("LevelComplete"));
+		Assert.Equal(1, UserPrefs.unlockLevelsArrays[0]);
+	}
+
 	[Fact]
 	public void SettingsTurnSoundOffAndOnOpenPrivacyRestoreAndClose()
 	{

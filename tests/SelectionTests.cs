@@ -172,6 +172,11 @@ public class SelectionTests : MenuTest
 		Assert.True(Pressable("btn_Play"));
 		Assert.False(Pressable("btn_Unlock"));
 		Assert.Equal(GameManager.GameState.PLAYERSELECTIONMENU, State());
+		// Owned for the outfit buying too: Play goes straight on, unpaid.
+		Play("click btn_Play", "wait 0.5");
+		Assert.Equal(GameManager.GameState.LEVELSELECTIONMENU, State());
+		Assert.Equal(0, UserPrefs.totalCoins);
+		Assert.Equal(player, UserPrefs.playerID);
 		FreshProcess();
 		Assert.True(UserPrefs.playerUnlockArray[player]);
 	}
