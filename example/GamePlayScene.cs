@@ -245,7 +245,7 @@ public static class GamePlayScene
 		Build.Btn("btn_Attack", hud, () => { e.OnAttackDown(); e.OnAttackUp(); });
 		e.fireSpellCounter = Build.Label("lbl_FireSpellCount", Build.Btn("btn_FireSpell", hud, () => player.SpellAttack(Constants.FIRE_SPELL_ID)));
 		e.thunderSpellCounter = Build.Label("lbl_ThunderSpellCount", Build.Btn("btn_ThunderSpell", hud, () => player.SpellAttack(Constants.THUNDER_SPELL_ID)));
-		var hint = Build.Btn("btn_Hint", hud, () => Object.FindObjectOfType<ArrowController>().EnableHintArrow(new List<int>()));
+		var hint = Build.Btn("btn_Hint", hud, player.GetComponentInChildren<ArrowController>().EnableHintArrow);
 		Build.Add<CanvasGroup>(hint);
 		Build.Add<HintBtnScript>(hint);
 		Build.Label("lbl_HintCount", hint, UserPrefs.hints.ToString(), "lbl_HintCount");

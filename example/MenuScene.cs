@@ -235,7 +235,7 @@ public static class MenuScene
 		var buyer = root.AddComponent<PlayerBuyController>();
 		choice.buyController = buyer;
 		foreach (var arrow in new[] { next.gameObject, prev.gameObject })
-			OnClick(arrow, () => { choice.setPlayerOnScreen(); buyer.setBuyPanel(); buyer.setButtonsStatus(); buyer.setTotalCoins(); unlock.SetStats(UserPrefs.playerID); });
+			OnClick(arrow, () => { choice.setPlayerOnScreen(); buyer.setBuyPanel(); buyer.setButtonsStatus(); buyer.setTotalCoins(); });
 		return root;
 	}
 

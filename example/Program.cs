@@ -162,10 +162,12 @@ public static class Host
 			go = t == null ? null : t.gameObject;
 		}
 		if (go == null) return "no object named " + name;
-		var pos = go.transform.position;
-		string s = string.Format(CultureInfo.InvariantCulture, "{0}: active {1}, position ({2:0.##}, {3:0.##}, {4:0.##})", name, go.activeInHierarchy, pos.x, pos.y, pos.z);
+		var tr = go.transform;
+		string s = name + ": active " + go.activeInHierarchy + ", position " + Vec(tr.position);
 		int same = Live().Count(g => g.name == name && g.activeInHierarchy);
 		if (same > 1) s += ", " + same + " active of that name";
+		if (tr.localRotation != Quaternion.identity) s += ", rotation " + Vec(tr.localEulerAngles);
+		if (tr.localScale != Vector3.one) s += ", scale " + Vec(tr.localScale);
 		var rt = go.GetComponent<RectTransform>();
 		if (rt != null && rt.anchoredPosition != Vector2.zero) s += string.Format(CultureInfo.InvariantCulture, ", anchored ({0:0.##}, {1:0.##})", rt.anchoredPosition.x, rt.anchoredPosition.y);
 		var text = go.GetComponent<Text>();
@@ -181,6 +183,11 @@ public static class Host
 		var cg = go.GetComponent<CanvasGroup>();
 		if (cg != null) s += string.Format(CultureInfo.InvariantCulture, ", alpha {0:0.##}", cg.alpha);
 		return s;
+	}
+
+	static string Vec(Vector3 v)
+	{
+		return string.Format(CultureInfo.InvariantCulture, "({0:0.##}, {1:0.##}, {2:0.##})", v.x, v.y, v.z);
 	}
 
 	static System.Collections.Generic.IEnumerable<GameObject> Live()

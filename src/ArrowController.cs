@@ -65,6 +65,7 @@ public class ArrowController : MonoBehaviour {
 
 	public void EnableHintArrow()
 	{
+		EnableHintArrow (null);
 	}
 
 	private void populateObjectiveDictionary()

@@ -77,7 +77,8 @@ public class LevelTests : InLevelTest
 		Assert.Equal(3f * (level - 1), Player().position.x);
 	}
 
-	// Job 10: walk with the stick, run, swim in water and walk out, the camera follows, camera mode, touch joystick.
+	// Job 10: walk with the stick, run, swim in water (the spray once moving there) and walk out, the camera follows,
+	// camera mode, the touch joystick made where a touch begins and gone when it ends.
 	[Fact]
 	public void PlayerWalksRunsAndSwimsWithTheCameraFollowing()
 	{
@@ -91,9 +92,11 @@ public class LevelTests : InLevelTest
 		Assert.True(PlayerAnim().GetBool("Run"));
 		Vector3 camNow = Find("Main Camera").transform.position;
 		Assert.True(camNow.z > cam.z + 10 && camNow.z < Player().position.z);
-		Play("touch Player Water", "wait 0.5");
+		Play("stick 0 0", "touch Player Water", "wait 0.5");
 		var collision = Find("Player").GetComponent<PlayerCollisionController>();
 		Assert.True(collision.OnWater);
+		Assert.Null(Find("Water Fountain Mod"));
+		Play("stick 0 1", "wait 0.5");
 		Assert.True(PlayerAnim().GetBool("Swim"));
 		Assert.NotNull(Find("Water Fountain Mod"));
 		Play("part Player Water", "touch Player Land", "wait 0.2");
@@ -102,8 +105,11 @@ public class LevelTests : InLevelTest
 		Play("click btn_Camera", "wait 0.1");
 		Assert.Equal(2, UserPrefs.currentCameraControl);
 		Assert.Equal(3f, Find("Main Camera").GetComponent<SmoothFollow>().height);
-		Play("tap 100 200", "wait 0.1");
+		StandIn.Tap(new Vector2(100, 200));
+		StandIn.Frame(Host.FrameTime);
 		Assert.Equal(new Vector3(100, 200, 0), Find("Single Joystick(Clone)").transform.position);
+		Play("wait 0.1");
+		Assert.Null(Find("Single Joystick(Clone)"));
 	}
 
 	// The run bar drains only while running and moving, and refills while walking.
@@ -151,7 +157,8 @@ public class LevelTests : InLevelTest
 		Assert.Equal(1f + next, Find("Main Camera").GetComponent<SmoothFollow>().height);
 	}
 
-	// Diving at the water's edge turns that edge off; a second of stick input with the land probe on land turns it on again.
+	// Diving at the water's edge turns that edge off; a second of stick input with the land probe on land, past the edge,
+	// turns it on again.
 	[Fact]
 	public void WaterEdgeComesBackAfterASecondOnLand()
 	{
@@ -159,7 +166,7 @@ public class LevelTests : InLevelTest
 		var edge = Find("Water1").GetComponent<MeshCollider>();
 		Play("stick 0 1", "touch Player Water1", "wait 0.1");
 		Assert.False(edge.enabled);
-		Play("touch LandProbe Land", "wait 0.5");
+		Play("part Player Water1", "touch LandProbe Land", "wait 0.5");
 		Assert.False(edge.enabled);
 		Play("wait 1");
 		Assert.True(edge.enabled);

@@ -95,6 +95,9 @@ public class NpcTests : GameTest
 		EnterLevel1();
 		var ski = Find("JetSki");
 		var rider = Find("JetSkiRider");
+		// Its collider is off until the ram: the mouth cannot catch it.
+		Play("touch Mouth JetSkiRider", "wait 0.5");
+		Assert.Equal(ski.transform, rider.transform.parent);
 		Play("touch JetSki Player");
 		Assert.Null(rider.transform.parent);
 		Assert.True(rider.GetComponent<StartSwimming>().enabled);

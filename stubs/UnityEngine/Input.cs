@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Input: key, mouse and touch state the host sets (StandIn.PressKey/Tap) for one frame.
+// Stand-in for UnityEngine.Input: key, mouse and touch state the host sets (StandIn.PressKey/Tap) for one frame; a tap's touch ends in the next.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -9,7 +9,14 @@ namespace UnityEngine
 		internal static readonly List<Touch> touchList = new List<Touch>();
 		internal static bool mouseDown;
 
-		internal static void Clear() { keys.Clear(); touchList.Clear(); mouseDown = false; }
+		// At the end of a frame: a touch that began (a tap) ends in the next frame.
+		internal static void Clear()
+		{
+			keys.Clear();
+			mouseDown = false;
+			touchList.RemoveAll(t => t.phase == TouchPhase.Ended);
+			for (int i = 0; i < touchList.Count; i++) touchList[i] = new Touch { fingerId = touchList[i].fingerId, position = touchList[i].position, phase = TouchPhase.Ended };
+		}
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }

@@ -69,6 +69,7 @@ namespace UnityEngine
 			isGrounded = !float.IsNegativeInfinity(top);
 			if (isGrounded) motion.y = top - bottom;
 			transform.position = transform.position + motion;
+			Engine.ControllerHits(this);
 			return isGrounded ? CollisionFlags.Below : CollisionFlags.None;
 		}
 	}

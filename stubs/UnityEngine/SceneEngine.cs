@@ -383,10 +383,14 @@ namespace UnityEngine
 			if (rb != null && rb.gameObject != g) SendAll(rb.gameObject, name, arg);
 		}
 
+		// A collider that is off makes no contact.
+		static bool Off(Collider c) { return c != null && !c.enabled; }
+
 		internal static void BeginContact(GameObject a, GameObject b)
 		{
 			if (!Live(a) || !Live(b)) return;
 			var k = new Contact { a = a, b = b, ca = a.GetComponent<Collider>(), cb = b.GetComponent<Collider>() };
+			if (Off(k.ca) || Off(k.cb)) return;
 			k.trigger = (k.ca != null && k.ca.isTrigger) || (k.cb != null && k.cb.isTrigger);
 			var ma = a.GetComponent<CharacterController>();
 			var mb = b.GetComponent<CharacterController>();
@@ -401,8 +405,8 @@ namespace UnityEngine
 				// The mover also carries a Rigidbody and collider in the game: the other side gets OnCollisionEnter too.
 				k.collision = true;
 				k.moverIsA = ma != null;
-				if (ma != null) { SendAll(a, "OnControllerColliderHit", new ControllerColliderHit(ma, k.cb)); SendSide(b, k.cb, "OnCollisionEnter", new Collision(k.ca)); }
-				else { SendAll(b, "OnControllerColliderHit", new ControllerColliderHit(mb, k.ca)); SendSide(a, k.ca, "OnCollisionEnter", new Collision(k.cb)); }
+				if (ma != null) SendSide(b, k.cb, "OnCollisionEnter", new Collision(k.ca));
+				else SendSide(a, k.ca, "OnCollisionEnter", new Collision(k.cb));
 			}
 			else
 			{
@@ -427,6 +431,17 @@ namespace UnityEngine
 			{
 				if (k.moverIsA != true) SendSide(k.a, k.ca, "OnCollisionExit", new Collision(k.cb));
 				if (k.moverIsA != false) SendSide(k.b, k.cb, "OnCollisionExit", new Collision(k.ca));
+			}
+		}
+
+		// As in Unity, each CharacterController.Move sends the mover OnControllerColliderHit for every collider it touches.
+		internal static void ControllerHits(CharacterController c)
+		{
+			foreach (var k in contacts.ToArray())
+			{
+				if (k.moverIsA == null || (k.moverIsA.Value ? k.a : k.b) != (object)c.gameObject || !Live(k.a) || !Live(k.b)) continue;
+				var other = k.moverIsA.Value ? k.cb : k.ca;
+				if (!Off(other)) SendAll(c.gameObject, "OnControllerColliderHit", new ControllerColliderHit(c, other));
 			}
 		}
 
