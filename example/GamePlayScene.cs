@@ -13,9 +13,9 @@ public static class GamePlayScene
 	public static void Register()
 	{
 		StandIn.RegisterScene("GamePlayScene", 1, Scene);
-		StandIn.RegisterPrefab("Effects/BloodSplat", () => Effect("BloodSplat"));
+		StandIn.RegisterPrefab("Effects/BloodSplat", BloodSplat);
 		StandIn.RegisterPrefab("Effects/FireBallExplosion", () => Effect("FireBallExplosion"));
-		StandIn.RegisterPrefab("Effects/ThunderBallExplosion", () => Effect("ThunderBallExplosion"));
+		StandIn.RegisterPrefab("Effects/ThunderBallExplosion", ThunderBallExplosion);
 		StandIn.RegisterPrefab("Effects/FireBall", () => SpellBall<FireBallController>("FireBall"));
 		StandIn.RegisterPrefab("Effects/ThunderBall", () => SpellBall<ThunderBallController>("ThunderBall"));
 		StandIn.RegisterPrefab("Props/wood_animation_for_boat_ 1", () => { var g = Build.Obj("wood_animation_for_boat_ 1"); Build.Add<Rigidbody>(g).isKinematic = true; return g; });
@@ -52,6 +52,12 @@ public static class GamePlayScene
 		Build.Add<Radar>(cam);
 		Build.Add<UnderWater>(cam);
 		Build.Add<ParticleSystem>(Build.Obj("Bubbles", cam));
+		// The camera body's trigger eases it to the raised pose while it overlaps the Terrain.
+		var camBody = Trigger("CameraBody", cam);
+		var camCollision = Build.Add<CameraCollisionController>(camBody);
+		camCollision.cameraBodyTransform = camBody.transform;
+		camCollision.cameraBodyUpTranform = Build.Obj("CameraBodyUp", cam).transform;
+		camCollision.cameraBodyUpTranform.localPosition = new Vector3(0, 2, 1);
 
 		var manager = Build.Obj("Manager", null, "Manager");
 		var refs = Build.Add<Refrences>(manager);
@@ -82,6 +88,11 @@ public static class GamePlayScene
 		Build.Add<BoxCollider>(probe).isTrigger = true;
 		Build.Add<Rigidbody>(probe).isKinematic = true;
 		Build.Add<PlayerGroundSeaController>(probe);
+		Ground("Terrain", new Vector3(-40, 0, 0), new Vector3(20, 10, 20));
+		// The 3D text NPCDetectionManager hides; fadeOutText keeps its material colour.
+		var text = Build.Obj("text", Build.Obj("Dynamic Objects"));
+		Build.Add<MeshRenderer>(text).sharedMaterial = Build.Mat();
+		Build.Add<fadeOutText>(text);
 
 		// Prey and the other characters, all within NPCManager's 150 units of the spawn points: enough
 		// people and animals for the largest target of a level (15 and 12). "Person", "Person2", ...
@@ -92,6 +103,15 @@ public static class GamePlayScene
 			person.GetComponent<BoxCollider>().isTrigger = true;
 			Build.Add<HumanBehaviour>(person);
 			Rig(person);
+			// Runs by default; caught, the grab (as long as a catch, 3.2 s) ends in RandomGrab, which drops it from the jaw.
+			Build.Add<DeAttachParent>(person);
+			var anim = person.GetComponent<Animator>();
+			anim.AddState("Run", new RunForNPC());
+			var grab = anim.AddState("Death");
+			grab.length = 3.2f;
+			grab.next = "RandomGrab";
+			anim.AddState("RandomGrab", new RandomGrab());
+			anim.AddTransition("Death", "Death");
 			Build.Obj("Hint", person, "Hud");
 			Trigger("FrontCollider", person).AddComponent<HumanBehaviourChangePathFrontColliderTrigger>();
 		}
@@ -101,11 +121,13 @@ public static class GamePlayScene
 			deer.GetComponent<BoxCollider>().isTrigger = true;
 			Build.Add<AnimalBehaviour>(deer);
 			Rig(deer);
+			deer.GetComponent<Animator>().AddState("Walk", new WalkForNPC());
 			Trigger("FrontCollider", deer).AddComponent<AnimalBehaviourFrontCollider>();
 		}
 
 		var swimmer = Character("Swimmer", "Enemy", new Vector3(0, -3, 55));
 		Build.Add<StartSwimming>(swimmer).Rig = Rig(swimmer);
+		Build.Add<CheckCollision>(swimmer);
 		Trigger("ChangePathTrigger", swimmer).AddComponent<SwimChangePathTriggerCollider>();
 
 		var jetSki = Character("JetSki", null, new Vector3(0, -3, 30));
@@ -131,9 +153,25 @@ public static class GamePlayScene
 		Build.Add<Rigidbody>(boat);
 		Build.Add<BoxCollider>(boat);
 		Build.Add<PlayerTriggersWithBoat>(boat);
+		Build.Add<IdleTransformation>(boat);
+		Build.Add<ExclamationMarkController>(Build.Obj("ExclamationMark", boat, "SinkBoatExclamationMark"));
 
 		Build.Add<GirlController>(Character("Girl", null, new Vector3(8, 0, -5)));
 		Build.Add<WomanController>(Character("Woman", null, new Vector3(-8, 0, -5)));
+		var man = Character("Man", null, new Vector3(12, 0, -5));
+		Build.Add<ManController>(man);
+		Build.Add<RagdollScript>(man);
+		Build.Add<StairDismount>(man);
+		Build.Add<SeaHorseController>(Character("SeaHorse", null, new Vector3(-20, -5, 60)));
+		Build.Add<HumpbackWhaleController>(Character("HumpbackWhale", null, new Vector3(20, -5, 60)));
+		Build.Add<SeaShellController>(Character("SeaShell", null, new Vector3(-15, -6, 45)));
+		// Fish groups have no Animator (NPCManager skips it by this name).
+		var fish = Build.Obj("TropicalFishGroup");
+		fish.transform.position = new Vector3(0, -5, 70);
+		Build.Add<Rigidbody>(fish);
+		Build.Add<BoxCollider>(fish);
+		Build.Add<TropicalfishController>(fish);
+		Build.Add<PerformanceOptimization>(fish);
 		// The jellyfish is the NPCEnemy the spells hit (they act on "Enemy" objects carrying NPCEnemy).
 		Build.Add<JellyFishController>(Character("JellyFish", "Enemy", new Vector3(-10, -5, 50)));
 	}
@@ -228,6 +266,7 @@ public static class GamePlayScene
 		e.LoadingImage = Build.Img("LoadingImage", hud).gameObject;
 		e.LoadingImage.SetActive(false);
 		e.preyCountLabel = Build.Label("lbl_PreyCount", Build.Img("bg_PreyCount", hud).gameObject);
+		Build.Add<CSharpFPS>(Build.Label("lbl_FPS", hud).gameObject);
 		var runBar = Build.UI("RunBar", hud);
 		e.runBar = Build.Img("img_RunBar", runBar);
 		var health = Build.Obj("HealthBar", hud);
@@ -277,6 +316,28 @@ public static class GamePlayScene
 		return g;
 	}
 
+	// Blood that stops after 3 s, with the kill's score text rising over it.
+	static GameObject BloodSplat()
+	{
+		var g = Effect("BloodSplat");
+		Build.Add<StopParticles>(g);
+		var score = Build.Obj("ScoreText", g);
+		Build.Add<TextMesh>(score);
+		Build.Add<ScoreTextScript>(score);
+		return g;
+	}
+
+	// Spinning sparks that remove the explosion when they end.
+	static GameObject ThunderBallExplosion()
+	{
+		var g = Build.Obj("ThunderBallExplosion");
+		var sparks = Build.Obj("Sparks", g);
+		Build.Add<ParticleSystem>(sparks);
+		Build.Add<DestroyChildParticles>(sparks);
+		Build.Add<RotateEffect>(sparks);
+		return g;
+	}
+
 	static GameObject SpellBall<T>(string name) where T : Spell
 	{
 		var g = Build.Obj(name);
@@ -320,6 +381,7 @@ public static class GamePlayScene
 		Build.Btn("btn_Home", g, () => l.onHomeBtnClick());
 		l.btnLeaderboard = Build.Btn("btn_Leaderboard", g, () => l.LeaderBoard());
 		l.levelCompleteTitle = Build.Img("LevelCompleteTitle", g).gameObject;
+		Build.Add<PunchAnimation>(l.levelCompleteTitle);
 		l.megaKillsText = Build.Label("lbl_MegaKills", g);
 		return g;
 	}

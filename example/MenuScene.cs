@@ -71,6 +71,15 @@ public static class MenuScene
 		walk.enabled = false;
 		player.AddComponent<MainMenuPlayerController>();
 		PlayerBody(player);
+		// The four-footed rig FlufflyCatOutfitController dresses: hat and glasses on the head, shoes on each foot.
+		const string pelvis = "Bip01/Bip01 Pelvis/", neck = pelvis + "Bip01 Spine/Bip01 Spine1/Bip01 Neck/";
+		Slots(Bones(player, neck + "Bip01 Head"));
+		foreach (var side in new[] { "L", "R" })
+		{
+			Shoes(Bones(player, pelvis + $"Bip01 {side} Thigh/Bip01 {side} Calf/Bip01 {side} HorseLink/Bip01 {side} Foot"), "R" + side);
+			Shoes(Bones(player, neck + $"Bip01 {side} Clavicle/Bip01 {side} UpperArm/Bip01 {side} Forearm/Bip01 {side} Hand"), "F" + side);
+		}
+		player.AddComponent<FlufflyCatOutfitController>();
 
 		var mermaid = Obj("MainMenuMermaid");
 		mermaid.AddComponent<Animator>();
@@ -79,7 +88,25 @@ public static class MenuScene
 		mermaid.AddComponent<MainMenuMermaidController>();
 		Outfit(mermaid);
 
-		Obj("MainMenuWhale").AddComponent<MainMenuWhaleController>();
+		var whale = Obj("MainMenuWhale");
+		whale.AddComponent<MainMenuWhaleController>();
+		// NormalCatOutfitController's head (Bip001 rig): hat and glasses only.
+		Slots(Bones(whale, "Bip001/Bip001 Pelvis/Bip001 Spine/Bip001 Spine1/Bip001 Spine2/Bip001 Neck/Bip001 Neck1/Bip001 Head"));
+		whale.AddComponent<NormalCatOutfitController>();
+	}
+
+	// The bones of a path under root, made where missing; returns the last.
+	static GameObject Bones(GameObject root, string path)
+	{
+		foreach (var n in path.Split('/')) root = Child(root, n) ?? Obj(n, root);
+		return root;
+	}
+
+	// A foot's shoe container ("Shoes" + foot) holding each shoe of OutfitManager's arrays, hidden.
+	static void Shoes(GameObject footBone, string foot)
+	{
+		var shoes = Obj("Shoes" + foot, footBone);
+		foreach (var s in new[] { "Canvas", "Clone", "Leather", "Moza", "Santa" }) Obj(s + foot, shoes).AddComponent<MeshRenderer>().enabled = false;
 	}
 
 	static GameObject Load(string path) { return (GameObject)Resources.Load(path); }
@@ -88,19 +115,25 @@ public static class MenuScene
 	static void Outfit(GameObject who)
 	{
 		var o = who.AddComponent<CuteCatOutfitController>();
-		var hats = Obj("Hats", who);
-		for (int i = 1; i <= 5; i++) Obj("Hat" + i, hats).AddComponent<MeshRenderer>().enabled = false;
-		var glasses = Obj("Glasses", who);
-		// Glasses1 has its renderer on itself, the others on their children.
-		Obj("Glasses1", glasses).AddComponent<MeshRenderer>().enabled = false;
-		for (int i = 2; i <= 5; i++) Obj("Lens", Obj("Glasses" + i, glasses)).AddComponent<MeshRenderer>().enabled = false;
+		Slots(who);
 		var hair = Obj("Hair", who);
 		hair.AddComponent<MeshRenderer>();
 		var h = hair.AddComponent<HairTextureHandler>();
 		h.material1 = Mat("Hair1"); h.material2 = Mat("Hair2"); h.material3 = Mat("Hair3"); h.material4 = Mat("Hair4"); h.material5 = Mat("Hair5");
-		o.hatContainer = hats.transform;
-		o.glassesContainer = glasses.transform;
+		o.hatContainer = who.transform.Find("Hats");
+		o.glassesContainer = who.transform.Find("Glasses");
 		o.hairContainer = hair.transform;
+	}
+
+	// The hat and glasses containers of OutfitManager under a head.
+	static void Slots(GameObject head)
+	{
+		var hats = Obj("Hats", head);
+		for (int i = 1; i <= 5; i++) Obj("Hat" + i, hats).AddComponent<MeshRenderer>().enabled = false;
+		var glasses = Obj("Glasses", head);
+		// Glasses1 has its renderer on itself, the others on their children.
+		Obj("Glasses1", glasses).AddComponent<MeshRenderer>().enabled = false;
+		for (int i = 2; i <= 5; i++) Obj("Lens", Obj("Glasses" + i, glasses)).AddComponent<MeshRenderer>().enabled = false;
 	}
 
 	static void PlayerBody(GameObject player)
@@ -173,7 +206,7 @@ public static class MenuScene
 		var handlers = new System.Collections.Generic.List<SelectionMenuHandler>();
 		Func<string, SelectionMenuHandler> sel = n => { var h = Btn<SelectionMenuHandler>(n, root, x => x.BtnOnClick()); handlers.Add(h); return h; };
 		sel("btn_Back");
-		Obj("rope", root);
+		Obj("rope", root).AddComponent<AnimationDown>();
 		sel("btn_Play").gameObject.AddComponent<CanvasGroup>();
 		var buy = sel("btn_Buy").gameObject;
 		buy.AddComponent<CanvasGroup>();
@@ -227,6 +260,7 @@ public static class MenuScene
 		Label("lbl_WolfDescription", root, "", "lbl_WolfDescription");
 		UI("Lock", root, "lock_SelectionMenu").AddComponent<CanvasGroup>();
 		var attack = UI("AttackBarPanel", root);
+		attack.AddComponent<AnimationRight>();
 		var health = UI("HealthBarPanel", root);
 		for (int i = 1; i <= 10; i++) { Img("WolfAttackbar_" + i, attack); Img("WolfHealthbar_" + i, health); }
 
@@ -243,6 +277,7 @@ public static class MenuScene
 	{
 		var root = UI("LevelSelectionMenu", null, "LevelSelectionMenu");
 		var l = root.AddComponent<LevelSelectionMenuListener>();
+		root.AddComponent<AnimationBottom>();
 		l.levelsContainer = UI("LevelsContainer", root);
 		l.levelButtons = new Button[24];
 		for (int i = 0; i < 24; i++)

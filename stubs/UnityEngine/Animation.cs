@@ -45,6 +45,7 @@ namespace UnityEngine
 		State current;
 		float stateTime;
 		string pending;
+		bool started;
 
 		public Animator() { all.Add(this); }
 
@@ -112,6 +113,8 @@ namespace UnityEngine
 		void Step(float dt)
 		{
 			if (!enabled || !gameObject.activeInHierarchy || current == null) return;
+			// As Unity, the first evaluation enters the default state (the first added).
+			if (!started) { started = true; foreach (var b in current.behaviours.ToArray()) b.OnStateEnter(this, Info(), 0); }
 			stateTime += dt * speed;
 			string to = pending;
 			pending = null;
