@@ -164,7 +164,10 @@ public static class GamePlayScene
 		Build.Add<StairDismount>(man);
 		Build.Add<SeaHorseController>(Character("SeaHorse", null, new Vector3(-20, -5, 60)));
 		Build.Add<HumpbackWhaleController>(Character("HumpbackWhale", null, new Vector3(20, -5, 60)));
-		Build.Add<SeaShellController>(Character("SeaShell", null, new Vector3(-15, -6, 45)));
+		// The shell's body is its own trigger: it closes when the player touches it (SeaShellController.OnTriggerEnter).
+		var shell = Character("SeaShell", null, new Vector3(-15, -6, 45));
+		shell.GetComponent<BoxCollider>().isTrigger = true;
+		Build.Add<SeaShellController>(shell);
 		// Fish groups have no Animator (NPCManager skips it by this name).
 		var fish = Build.Obj("TropicalFishGroup");
 		fish.transform.position = new Vector3(0, -5, 70);
