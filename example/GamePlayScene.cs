@@ -2,7 +2,8 @@
 // names, tags, components, children and inspector fields the gameplay scripts look up; art is blank.
 // Contact names for `touch A B`: Player, Mouth (the bite trigger), PlayerDetectionSphere, NPCRange,
 // LandProbe, Land, Water, Water1, Person (Person2..Person15), Deer (Deer2..Deer12), Swimmer, JetSki,
-// JetSkiRider, Boat, JellyFish, Girl, Woman.
+// JetSkiRider, Boat, JellyFish, Girl, Woman, Man, SeaHorse, HumpbackWhale, TropicalFishGroup, SeaShell, CameraBody,
+// Terrain.
 using System.Collections.Generic;
 using RAIN.Core;
 using UnityEngine;

@@ -57,7 +57,7 @@ public class EffectsTests : InLevelTest
 		Build.Set(Hud(), "massacreModeTimer", 0.5f);
 		Play("wait 4", "click btn_Leaderboard", "wait 0.1");
 		Assert.Equal(new System.Collections.Generic.KeyValuePair<string, long>(Constants.LEADERBOARD_ID, UserPrefs.leaderboardKills), Social.ReportedScores[Social.ReportedScores.Count - 1]);
-		Assert.True(UserPrefs.leaderboardKills > 0);
+		Assert.True(UserPrefs.leaderboardKills > 0 && Social.AuthenticateCalls > 0);
 		Assert.Equal(1, Social.LeaderboardUIShown);
 	}
 
