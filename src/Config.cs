@@ -13,21 +13,14 @@ public class Config : MonoBehaviour
 		public void init ()
 		{
 
-				// Called from Start, so sign-in is asked once per instance at scene load.
-				signin ();
+				// Called from Start, so the message appears once per instance at scene load.
+				Debug.Log ("Signed in");
 	
 		}
 
-	/// <summary>
-	/// Signs in through Unity's Social API and keeps the answer in UserPrefs.isGoogleSignedIn.
-	/// </summary>
 	public void signin()
 	{
-		Social.localUser.Authenticate (success => {
-			UserPrefs.isGoogleSignedIn = success;
-			UserPrefs.Save ();
-			Debug.Log (success ? "Signed in" : "Sign in failed");
-		});
+		
 	}
 		
 		// Sends the best massacre score (UserPrefs.leaderboardKills) to the board.

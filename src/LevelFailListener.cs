@@ -162,7 +162,7 @@ public class LevelFailListener : MonoBehaviour {
 
 	/// <summary>
 	/// Marks the next episode as open and sets the unlock counts to 6 for this episode and 1 for
-	/// the next, but only once currentLevel has reached totalLevels.
+	/// the next, but only once currentLevel has reached Constants.levelsPerEpisode.
 	/// </summary>
 	private void UnlockNextEpisode()
 	{

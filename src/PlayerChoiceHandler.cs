@@ -9,12 +9,6 @@ public class PlayerChoiceHandler : MonoBehaviour {
 
 	public PlayerBuyController buyController;
 
-	void Awake() {
-		if (!buyController) {
-			buyController = GetComponent<PlayerBuyController> ();
-		}
-	}
-
 	void Start() {
 		setPlayerOnScreen ();
 		buyController.setBuyPanel ();

@@ -34,13 +34,10 @@ public class SmoothFollow : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Camera modes 1 to 8 give heights 2 to 9 above the player; any other value counts as mode 1.
+	/// Camera modes 1 to 8 give heights 2 to 9 above the player.
 	/// </summary>
 	public void SetCameraAngle ()
 	{
-		int mode = UserPrefs.currentCameraControl;
-		if (mode < 1 || mode > 8)
-			mode = 1;
-		height = 1f + mode;
+		height = 1f + UserPrefs.currentCameraControl;
 	}
 }

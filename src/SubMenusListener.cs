@@ -87,10 +87,7 @@ public class SubMenusListener {
 	/// </summary>
 	void OpenStore (GameObject popup) {
 		Object.Destroy (popup);
-		GameObject levelSelection = GameObject.FindWithTag ("LevelSelectionMenu");
-		if (levelSelection != null) {
-			Object.Destroy (levelSelection);
-		}
+		Object.Destroy (GameObject.FindWithTag ("LevelSelectionMenu"));
 		Resources.UnloadUnusedAssets ();
 		GameManager.Instance.ChangeState (GameManager.Instance.GetPreviousGameState ());
 		GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);

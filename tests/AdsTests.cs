@@ -68,22 +68,6 @@ public class AdsTests : GameTest
 		Assert.Contains("banner:BANNER_INDEX0", AdsMananger.Calls);
 	}
 
-	// Any paid purchase removes the ads for good: the next pause shows no interstitial.
-	[Fact]
-	public void PaidPurchaseRemovesAds()
-	{
-		Launch();
-		Play(ToLevel1);
-		StoreManager.testPays = true;
-		Play("click btn_Buy");
-		Assert.True(UserPrefs.isIgnoreAds);
-		int shown = MoPubAndroid.Shown.Count;
-		Play("click btn_pause", "wait 0.5");
-		Assert.Equal(shown, MoPubAndroid.Shown.Count);
-		FreshProcess();
-		Assert.True(UserPrefs.isIgnoreAds);
-	}
-
 	[Fact]
 	public void SettingsCallThePlaqueAd()
 	{

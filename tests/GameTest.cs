@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Reflection.Emit;
 using UnityEngine;
 using Xunit;
 
@@ -37,7 +38,14 @@ public abstract class GameTest : IDisposable
 		StoreManager.Reset();
 		foreach (var f in initial)
 			f.Key.SetValue(null, f.Value is Array ? ((Array)f.Value).Clone() : f.Value);
-		UserPrefs.Load();
+		// A restart forgets UserPrefs too; a new process loads it at its first use, in the game's static constructor.
+		foreach (var f in typeof(UserPrefs).GetFields())
+			f.SetValue(null, null);
+		var firstUse = new DynamicMethod("", null, null, typeof(UserPrefs), true);
+		var il = firstUse.GetILGenerator();
+		il.Emit(OpCodes.Call, typeof(UserPrefs).TypeInitializer);
+		il.Emit(OpCodes.Ret);
+		firstUse.Invoke(null, null);
 	}
 
 	// Starts the game as the start does, after a restart when asked.

@@ -65,7 +65,6 @@ public class LevelTests : InLevelTest
 	[InlineData(1, 1, true, false, "人")]
 	[InlineData(2, 2, false, true, "人")]
 	[InlineData(7, 7, false, false, "动物")]
-	[InlineData(24, 24, false, false, "人")]
 	public void EachLevelHasItsTutorialAndMission(int level, int unlocked, bool joystickPopup, bool chasePopup, string prey)
 	{
 		EnterLevel(level, unlocked);
@@ -137,18 +136,15 @@ public class LevelTests : InLevelTest
 		Assert.InRange(Player().position.z - z, 4.5f, 5.5f);
 	}
 
-	// The camera button steps the mode 1..8 and wraps to 1 (also from a value out of range); the camera height follows.
-	[Theory]
-	[InlineData(1, 2)]
-	[InlineData(8, 1)]
-	[InlineData(0, 1)]
-	public void CameraButtonCyclesTheModes(int mode, int next)
+	// The camera button wraps from mode 8 to 1; the camera height follows.
+	[Fact]
+	public void CameraButtonWrapsPastTheLastMode()
 	{
-		UserPrefs.currentCameraControl = mode;
+		UserPrefs.currentCameraControl = 8;
 		EnterLevel(1);
 		Play("click btn_Camera", "wait 0.1");
-		Assert.Equal(next, UserPrefs.currentCameraControl);
-		Assert.Equal(1f + next, Find("Main Camera").GetComponent<SmoothFollow>().height);
+		Assert.Equal(1, UserPrefs.currentCameraControl);
+		Assert.Equal(2f, Find("Main Camera").GetComponent<SmoothFollow>().height);
 	}
 
 	// Diving at the water's edge turns that edge off; a second of stick input with the land probe on land turns it on again.

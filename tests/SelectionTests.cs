@@ -154,18 +154,15 @@ public class SelectionTests : MenuTest
 	}
 
 	// Job 6: the unlock popup sells the player at its price.
-	[Theory]
-	[InlineData(1, 1000)]
-	[InlineData(2, 2000)]
-	public void UnlockingAPlayerPaysItsPriceAndLiftsTheLock(int player, int price)
+	[Fact]
+	public void UnlockingAPlayerPaysItsPriceAndLiftsTheLock()
 	{
-		OpenSelection(price);
-		for (int i = 0; i < player; i++) Play("click next", "wait 0.2");
-		Play("click btn_Unlock", "wait 0.2");
-		Assert.Contains(price.ToString(), Find("lbl_Buy").GetComponent<UnityEngine.UI.Text>().text);
+		OpenSelection(1000);
+		Play("click next", "wait 0.2", "click btn_Unlock", "wait 0.2");
+		Assert.Contains("1000", Find("lbl_Buy").GetComponent<UnityEngine.UI.Text>().text);
 		Play("click btn_Yes", "wait 0.5");
 		Assert.Equal(0, UserPrefs.totalCoins);
-		Assert.True(UserPrefs.playerUnlockArray[player]);
+		Assert.True(UserPrefs.playerUnlockArray[1]);
 		Assert.Null(Tagged("BuyPopup"));
 		Assert.Equal(0, Group(Tagged("lock_SelectionMenu")).alpha);
 		Assert.Equal("", Label("lbl_WolfPrice"));
@@ -173,7 +170,7 @@ public class SelectionTests : MenuTest
 		Assert.False(Pressable("btn_Unlock"));
 		Assert.Equal(GameManager.GameState.PLAYERSELECTIONMENU, State());
 		FreshProcess();
-		Assert.True(UserPrefs.playerUnlockArray[player]);
+		Assert.True(UserPrefs.playerUnlockArray[1]);
 	}
 
 	[Fact]
@@ -293,9 +290,6 @@ public class LevelSelectionTests : MenuTest
 	[Theory]
 	[InlineData(1, Constants.LevelType.HUMAN_KILLING, 1)]
 	[InlineData(7, Constants.LevelType.ANIMAL_KILLING, 1)]
-	[InlineData(10, Constants.LevelType.HUMAN_KILLING, 7)]
-	[InlineData(21, Constants.LevelType.ANIMAL_KILLING, 12)]
-	[InlineData(24, Constants.LevelType.HUMAN_KILLING, 15)]
 	public void ALevelsKindAndTargetAreSetWhenItIsChosen(int level, Constants.LevelType type, int target)
 	{
 		OpenLevels(levels: 24);

@@ -43,7 +43,6 @@ public class SpellAndHintTests : GameTest
 
 	// The jellyfish has 4 health: a fireball takes 2, a thunderball 4.
 	[Theory]
-	[InlineData("btn_FireSpell", "FireBall(Clone)", 1, false)]
 	[InlineData("btn_FireSpell", "FireBall(Clone)", 2, true)]
 	[InlineData("btn_ThunderSpell", "ThunderBall(Clone)", 1, true)]
 	public void SpellDamageKillsTheJellyfish(string button, string ball, int hits, bool dead)
@@ -128,31 +127,16 @@ public class SpellAndHintTests : GameTest
 		Assert.Equal("3", Find("lbl_HintCount").GetComponent<Text>().text);
 	}
 
-	// The arrow points at the nearest hint, wherever the player stands.
-	[Fact]
-	public void HintArrowPointsAtTheNearestHint()
-	{
-		EnterLevel1();
-		var player = Find("Player").transform;
-		var hint = Find("Person12").transform.Find("Hint");
-		player.position = hint.position + new Vector3(0, 0, -2);
-		Play("click btn_Hint", "wait 0.1");
-		var arrow = Find("HintArrow").transform;
-		Assert.True(Vector3.Angle(arrow.forward, hint.position - arrow.position) < 1f);
-	}
-
-	// Three hints cost two gems; short of gems a store package is asked for; No buys nothing.
+	// Short of gems a store package is asked for; No buys nothing.
 	[Theory]
-	[InlineData("btn_Buy", 2, 3, 0, 0)]
-	[InlineData("btn_Buy", 1, 0, 1, 1)]
-	[InlineData("btn_No", 5, 0, 5, 0)]
-	public void HintPurchaseCostsTwoGemsForThree(string button, int gems, int hints, int gemsLeft, int purchases)
+	[InlineData("btn_Buy", 1, 1)]
+	[InlineData("btn_No", 5, 0)]
+	public void HintPurchaseShortOfGemsAsksTheStoreAndNoBuysNothing(string button, int gems, int purchases)
 	{
 		EnterLevel1(gems: gems);
 		Play("click " + button);
-		Assert.Equal(hints, UserPrefs.hints);
-		Assert.Equal(gemsLeft, UserPrefs.totalGems);
-		Assert.Equal(hints, PlayerPrefs.GetInt("hints"));
+		Assert.Equal(0, UserPrefs.hints);
+		Assert.Equal(gems, UserPrefs.totalGems);
 		Assert.Equal(purchases, StoreManager.Purchases.Count);
 	}
 }

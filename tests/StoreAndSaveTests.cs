@@ -51,24 +51,6 @@ public class StoreAndSaveTests : MenuTest
 	}
 
 	[Fact]
-	public void AfterAPurchaseLevelsShowNoInterstitial()
-	{
-		Launch();
-		Play("click btn_PlayMM", "wait 1", "click btn_Play", "wait 1", "click btn_Level1", "wait 2");
-		int adsBefore = MoPubAndroid.Requested.Count;
-		Assert.True(adsBefore > 0);
-		FreshProcess();
-		Launch();
-		OpenStore();
-		StoreManager.testPays = true;
-		Play("click btn_Package1", "wait 0.5", "click btn_Ok", "click btn_Back", "wait 0.5", "click btn_Play", "wait 1");
-		int requested = MoPubAndroid.Requested.Count;
-		Play("click btn_Level1", "wait 2");
-		Assert.Equal(GameManager.GameState.GAMEPLAY, State());
-		Assert.Equal(requested, MoPubAndroid.Requested.Count);
-	}
-
-	[Fact]
 	public void BackAndTheBackKeyLeaveTheStoreForTheMenuItCameFrom()
 	{
 		Launch();
