@@ -19,7 +19,6 @@ namespace UnityEngine
 			return default(T);
 		}
 
-		public void Call(string method, params object[] args) { Answer<object>(className + "." + method + "(" + string.Join(", ", args) + ")"); }
 		public T Call<T>(string method, params object[] args) { return Answer<T>(className + "." + method + "(" + string.Join(", ", args) + ")"); }
 		public T GetStatic<T>(string field) { return Answer<T>(className + "." + field); }
 	}

@@ -5,21 +5,11 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public struct AnimatorStateInfo
-	{
-		internal string name;
-		internal float time;
-		public float length { get; internal set; }
-		public int shortNameHash { get { return Animator.StringToHash(name ?? ""); } }
-		public int fullPathHash { get { return Animator.StringToHash("Base Layer." + (name ?? "")); } }
-		public float normalizedTime { get { return length > 0 ? time / length : 0; } }
-		public bool IsName(string n) { return n == name || n == "Base Layer." + name; }
-	}
+	public struct AnimatorStateInfo { }
 
 	public class StateMachineBehaviour : Object
 	{
 		public virtual void OnStateEnter(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
-		public virtual void OnStateUpdate(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 		public virtual void OnStateExit(Animator animator, AnimatorStateInfo stateInfo, int layerIndex) { }
 	}
 
@@ -44,7 +34,6 @@ namespace UnityEngine
 		public float speed = 1;
 		State current;
 		float stateTime;
-		string pending;
 
 		public Animator() { all.Add(this); }
 
@@ -63,10 +52,7 @@ namespace UnityEngine
 		public bool GetBool(string name) { bool v; return bools.TryGetValue(name, out v) ? v : triggers.Contains(name); }
 		public void SetFloat(string name, float value) { floats[name] = value; }
 		public float GetFloat(string name) { float v; return floats.TryGetValue(name, out v) ? v : 0; }
-		public void SetInteger(string name, int value) { floats[name] = value; }
-		public int GetInteger(string name) { return (int)GetFloat(name); }
 		public void SetTrigger(string name) { triggers.Add(name); }
-		public void ResetTrigger(string name) { triggers.Remove(name); }
 
 		public int GetLayerIndex(string layerName) { return layers.IndexOf(layerName); }
 		public bool HasState(int layerIndex, int stateID)
@@ -89,42 +75,30 @@ namespace UnityEngine
 		// Enters `toState` when the bool `parameter` is true or the trigger `parameter` is set (the trigger is used up).
 		public void AddTransition(string parameter, string toState) { transitions.Add(new KeyValuePair<string, string>(parameter, toState)); }
 
-		public void Play(string stateName) { pending = stateName; }
-		public void CrossFade(string stateName, float transitionDuration) { pending = stateName; }
-
-		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex) { return Info(); }
-		AnimatorStateInfo Info()
-		{
-			return new AnimatorStateInfo { name = current != null ? current.name : "", time = stateTime, length = current != null ? current.length : 0 };
-		}
-
 		void Enter(string name)
 		{
 			State s;
 			if (!states.TryGetValue(name, out s)) { Debug.LogWarning("Animator: no state " + name); return; }
 			if (current != null)
-				foreach (var b in current.behaviours.ToArray()) b.OnStateExit(this, Info(), 0);
+				foreach (var b in current.behaviours.ToArray()) b.OnStateExit(this, new AnimatorStateInfo(), 0);
 			current = s;
 			stateTime = 0;
-			foreach (var b in s.behaviours.ToArray()) b.OnStateEnter(this, Info(), 0);
+			foreach (var b in s.behaviours.ToArray()) b.OnStateEnter(this, new AnimatorStateInfo(), 0);
 		}
 
 		void Step(float dt)
 		{
 			if (!enabled || !gameObject.activeInHierarchy || current == null) return;
 			stateTime += dt * speed;
-			string to = pending;
-			pending = null;
-			if (to == null)
-				foreach (var t in transitions)
-				{
-					if (t.Value == current.name) continue;
-					bool b;
-					if (triggers.Remove(t.Key) || (bools.TryGetValue(t.Key, out b) && b)) { to = t.Value; break; }
-				}
+			string to = null;
+			foreach (var t in transitions)
+			{
+				if (t.Value == current.name) continue;
+				bool b;
+				if (triggers.Remove(t.Key) || (bools.TryGetValue(t.Key, out b) && b)) { to = t.Value; break; }
+			}
 			if (to == null && current.length > 0 && stateTime >= current.length && current.next != null) to = current.next;
 			if (to != null) Enter(to);
-			else foreach (var b in current.behaviours.ToArray()) b.OnStateUpdate(this, Info(), 0);
 		}
 
 		// Called by the frame loop once a frame after Update (as Unity evaluates animators).

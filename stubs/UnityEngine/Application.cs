@@ -7,10 +7,8 @@ namespace UnityEngine
 		public static int targetFrameRate { get; set; } = -1;
 		public static NetworkReachability internetReachability { get; set; } = NetworkReachability.NotReachable;
 
-		public static void LoadLevel(string name) { Engine.RequestLoad(name, -1); }
-		public static void LoadLevel(int index) { Engine.RequestLoad(null, index); }
-		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name, -1); }
-		public static AsyncOperation LoadLevelAsync(int index) { return Engine.RequestLoad(null, index); }
+		public static void LoadLevel(string name) { Engine.RequestLoad(name); }
+		public static AsyncOperation LoadLevelAsync(string name) { return Engine.RequestLoad(name); }
 
 		public static void OpenURL(string url)
 		{

@@ -32,7 +32,6 @@ namespace UnityEngine
 		public Transform transform { get { return tr; } }
 		public string tag { get { return tagValue; } set { tagValue = string.IsNullOrEmpty(value) ? "Untagged" : value; } }
 		public bool CompareTag(string t) { return tagValue == t; }
-		public int layer { get; set; }
 		public bool activeSelf { get { return selfActive; } }
 		public bool activeInHierarchy
 		{
@@ -102,8 +101,6 @@ namespace UnityEngine
 		}
 
 		public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
-		public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
 		public void SendMessage(string methodName, object value, SendMessageOptions options)
 		{
 			if (!activeInHierarchy) return;

@@ -12,7 +12,6 @@ namespace UnityEngine
 		internal static void Clear() { keys.Clear(); touchList.Clear(); mouseDown = false; }
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static Vector3 mousePosition { get; internal set; }
 		public static int touchCount { get { return touchList.Count; } }

@@ -18,7 +18,6 @@ namespace UnityEngine
 			set { var c = this as Component; if (c != null && (object)c.go != null) c.go.objName = value; else objName = value; }
 		}
 		public HideFlags hideFlags { get; set; }
-		public int GetInstanceID() { return id; }
 		public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 		public override bool Equals(object o) { return ReferenceEquals(this, o) || (o == null && !Alive(this)); }
 		public override int GetHashCode() { return id; }

@@ -27,7 +27,7 @@ namespace UnityEngine
 				if (!c.bounds.IntersectRay(ray, out d) || d >= best) continue;
 				best = d;
 				hit = true;
-				hitInfo = new RaycastHit { collider = c, distance = d, point = ray.GetPoint(d), normal = -ray.direction };
+				hitInfo = new RaycastHit { collider = c };
 			}
 			return hit;
 		}

@@ -1,28 +1,19 @@
 // Stand-in for Unity's rendering types: Renderer, MeshRenderer, Material, MeshFilter, Mesh, TextMesh, Sprite,
-// Texture, RenderSettings, ParticleSystem (timed play state), Camera. Nothing is drawn; state is kept.
+// RenderSettings, ParticleSystem (timed play state), Camera. Nothing is drawn; state is kept.
 namespace UnityEngine
 {
-	public class Texture : Object { }
-
 	public class Sprite : Object
 	{
-		public Sprite() { }
 		public Sprite(string name) { this.name = name; }
 	}
 
-	public class Mesh : Object
-	{
-		public Mesh() { }
-		public Mesh(string name) { this.name = name; }
-	}
+	public class Mesh : Object { }
 
 	public class Material : Object
 	{
 		public Color color = Color.white;
-		public Texture mainTexture;
-		public Material() { }
 		public Material(string name) { this.name = name; }
-		public Material(Material source) { name = source.name; color = source.color; mainTexture = source.mainTexture; }
+		public Material(Material source) { name = source.name; color = source.color; }
 	}
 
 	public class Renderer : Component
@@ -30,7 +21,7 @@ namespace UnityEngine
 		Material mat;
 		bool instanced;
 		public bool enabled { get; set; } = true;
-		public Material sharedMaterial { get { return mat; } set { mat = value; instanced = false; } }
+		public Material sharedMaterial { get { return mat; } }
 		// As in Unity, reading `material` makes a copy for this renderer the first time.
 		public Material material
 		{
@@ -41,15 +32,14 @@ namespace UnityEngine
 
 	public class MeshRenderer : Renderer { }
 
+	// No mesh is ever given: the host's objects are blank.
 	public class MeshFilter : Component
 	{
-		public Mesh sharedMesh;
-		public Mesh mesh { get { return sharedMesh; } set { sharedMesh = value; } }
+		public Mesh mesh { get; }
 	}
 
 	public class TextMesh : Component
 	{
-		public string text = "";
 		public Color color = Color.white;
 	}
 
@@ -61,38 +51,24 @@ namespace UnityEngine
 		public static Material skybox;
 	}
 
-	// Plays from Play() for `duration` seconds of game time (forever when `loop`); plays on awake unless the
-	// builder sets playOnAwake false.
+	// Plays from its creation (on awake) and from Play() for `duration` seconds of game time (forever when `loop`).
 	public class ParticleSystem : Component
 	{
 		public float duration = 5;
 		public bool loop;
 		public float startRotation;
-		bool playing, paused, touched;
-		float started, pausedAt;
+		bool playing = true;
+		float started = Time.time;
 
-		public ParticleSystem() { started = Time.time; playing = true; }
-		public bool playOnAwake
-		{
-			get { return playing || touched; }
-			set { if (!touched) playing = value; }
-		}
-		float Elapsed { get { return paused ? pausedAt : Time.time - started; } }
-		bool Running { get { return playing && (loop || Elapsed < duration); } }
-		public bool isPlaying { get { return Running && !paused; } }
-		public bool isPaused { get { return Running && paused; } }
-		public bool isStopped { get { return !Running; } }
-		public bool IsAlive() { return Running; }
-		public bool IsAlive(bool withChildren) { return Running; }
+		public bool isPlaying { get { return playing && (loop || Time.time - started < duration); } }
+		public bool isStopped { get { return !isPlaying; } }
+		public bool IsAlive() { return isPlaying; }
 		public void Play()
 		{
-			touched = true;
-			if (paused) started = Time.time - pausedAt;
-			else if (!Running) started = Time.time;
-			playing = true; paused = false;
+			if (!isPlaying) started = Time.time;
+			playing = true;
 		}
-		public void Stop() { touched = true; playing = false; paused = false; }
-		public void Pause() { touched = true; if (isPlaying) { pausedAt = Time.time - started; paused = true; } }
+		public void Stop() { playing = false; }
 	}
 
 	public class Camera : Behaviour

@@ -15,7 +15,6 @@ namespace UnityEngine
 			if (!Engine.prefabs.TryGetValue(path, out build)) return null;
 			return templates[path] = new GameObject(path.Substring(path.LastIndexOf('/') + 1), build);
 		}
-		public static T Load<T>(string path) where T : Object { return Load(path) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
 	}
 }

@@ -53,7 +53,7 @@ namespace UnityEngine
 			try
 			{
 				var r = m.Invoke(c, a) as IEnumerator;
-				if (r != null && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, r, m.Name);
+				if (r != null && c is MonoBehaviour) StartCoroutine((MonoBehaviour)c, r);
 			}
 			catch (TargetInvocationException e) { Debug.LogException(e.InnerException ?? e); }
 			catch (ArgumentException e) { Debug.LogException(e); }
@@ -177,12 +177,11 @@ namespace UnityEngine
 		}
 
 		// ---- scenes ----
-		internal static AsyncOperation RequestLoad(string name, int index)
+		internal static AsyncOperation RequestLoad(string name)
 		{
-			if (name == null) name = scenes.FirstOrDefault(s => s.Value.Key == index).Key;
-			if (name == null || !scenes.ContainsKey(name))
+			if (!scenes.ContainsKey(name))
 			{
-				Debug.LogError("Scene '" + (name ?? index.ToString()) + "' couldn't be loaded because it has not been added to the build settings.");
+				Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings.");
 				return null;
 			}
 			var op = new AsyncOperation();
@@ -216,7 +215,7 @@ namespace UnityEngine
 		}
 
 		// ---- coroutines ----
-		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e, string name)
+		internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator e)
 		{
 			if (e == null) return null;
 			if (owner.go == null || !owner.go.activeInHierarchy || owner.destroyed)
@@ -224,7 +223,7 @@ namespace UnityEngine
 				Debug.LogError("Coroutine couldn't be started because the the game object '" + owner.name + "' is inactive!");
 				return null;
 			}
-			var co = new Coroutine { owner = owner, root = e, methodName = name };
+			var co = new Coroutine { owner = owner };
 			co.stack.Push(e);
 			routines.Add(co);
 			Step(co);

@@ -40,7 +40,7 @@ namespace UnityEngine
 		{
 			Input.mouseDown = true;
 			Input.mousePosition = screenPos;
-			Input.touchList.Add(new Touch { fingerId = 0, position = screenPos, phase = TouchPhase.Began });
+			Input.touchList.Add(new Touch { position = screenPos, phase = TouchPhase.Began });
 		}
 	}
 }

@@ -11,7 +11,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction> calls = new List<UnityAction>();
 		public void AddListener(UnityAction call) { calls.Add(call); }
-		public void RemoveListener(UnityAction call) { calls.Remove(call); }
 		public void RemoveAllListeners() { calls.Clear(); }
 		public void Invoke() { foreach (var c in calls.ToArray()) c(); }
 	}
@@ -20,8 +19,6 @@ namespace UnityEngine.Events
 	{
 		readonly List<UnityAction<T0>> calls = new List<UnityAction<T0>>();
 		public void AddListener(UnityAction<T0> call) { calls.Add(call); }
-		public void RemoveListener(UnityAction<T0> call) { calls.Remove(call); }
-		public void RemoveAllListeners() { calls.Clear(); }
 		public void Invoke(T0 arg0) { foreach (var c in calls.ToArray()) c(arg0); }
 	}
 }
@@ -44,7 +41,6 @@ namespace UnityEngine
 	public class RectTransform : Transform
 	{
 		public Vector2 anchoredPosition { get; set; }
-		public Vector2 sizeDelta { get; set; }
 	}
 }
 
@@ -52,17 +48,12 @@ namespace UnityEngine.UI
 {
 	using UnityEngine.Events;
 
-	public class Graphic : Behaviour
-	{
-		public virtual Color color { get; set; } = Color.white;
-	}
-
-	public class Text : Graphic
+	public class Text : Behaviour
 	{
 		public virtual string text { get; set; } = "";
 	}
 
-	public class Image : Graphic
+	public class Image : Behaviour
 	{
 		float fill = 1;
 		public Sprite sprite { get; set; }
@@ -77,14 +68,14 @@ namespace UnityEngine.UI
 	public class Button : Selectable
 	{
 		public class ButtonClickedEvent : UnityEvent { }
-		public ButtonClickedEvent onClick { get; set; } = new ButtonClickedEvent();
+		public ButtonClickedEvent onClick { get; } = new ButtonClickedEvent();
 	}
 
 	public class Toggle : Selectable
 	{
 		public class ToggleEvent : UnityEvent<bool> { }
 		bool on;
-		public ToggleEvent onValueChanged { get; set; } = new ToggleEvent();
+		public ToggleEvent onValueChanged { get; } = new ToggleEvent();
 		public bool isOn
 		{
 			get { return on; }

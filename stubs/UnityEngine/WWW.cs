@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	public class WWW : IEnumerator, IDisposable
+	public class WWW : IEnumerator
 	{
 		static readonly HttpClient http = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 		readonly Task task;
@@ -42,6 +42,5 @@ namespace UnityEngine
 		object IEnumerator.Current { get { return null; } }
 		bool IEnumerator.MoveNext() { return !isDone; }
 		void IEnumerator.Reset() { }
-		public void Dispose() { }
 	}
 }
