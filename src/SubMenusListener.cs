@@ -89,10 +89,7 @@ public class SubMenusListener {
 	void OpenStore (GameObject popup) {
 		GameManager.Instance.ChangeState (GameManager.Instance.GetPreviousGameState ());
 		Object.Destroy (popup);
-		GameObject below = GameObject.FindWithTag ("LevelSelectionMenu") ?? GameObject.FindWithTag ("LevelFail");
-		if (below != null) {
-			Object.Destroy (below);
-		}
+		Object.Destroy (GameObject.FindWithTag ("LevelSelectionMenu") ?? GameObject.FindWithTag ("LevelFail"));
 		Resources.UnloadUnusedAssets ();
 		GameManager.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.STORE);
 	}

@@ -15,11 +15,10 @@ namespace UnityEngine
 			keys.Clear();
 			mouseDown = false;
 			touchList.RemoveAll(t => t.phase == TouchPhase.Ended);
-			for (int i = 0; i < touchList.Count; i++) touchList[i] = new Touch { fingerId = touchList[i].fingerId, position = touchList[i].position, phase = TouchPhase.Ended };
+			for (int i = 0; i < touchList.Count; i++) touchList[i] = new Touch { position = touchList[i].position, phase = TouchPhase.Ended };
 		}
 
 		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key); }
-		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && mouseDown; }
 		public static Vector3 mousePosition { get; internal set; }
 		public static int touchCount { get { return touchList.Count; } }
