@@ -90,6 +90,7 @@ public class CameraCollisionController : MonoBehaviour
             positionChangeY = cameraBodyUpTranform.localPosition.y - cameraOriginalPosition.y;
             positionChangeZ = cameraBodyUpTranform.localPosition.z - cameraOriginalPosition.z;
             rotationChangeX = cameraBodyUpTranform.localEulerAngles.x - cameraOriginalRotation.x;
+            StopAllCoroutines();
             StartCoroutine(OnCollisionCameraSwitch());
         }
         else if(obj.CompareTag("MermaidHome"))
@@ -98,6 +99,7 @@ public class CameraCollisionController : MonoBehaviour
             positionChangeY = cameraBodyCloseUpTransform.localPosition.y - cameraOriginalPosition.y;
             positionChangeZ = cameraBodyCloseUpTransform.localPosition.z - cameraOriginalPosition.z;
             rotationChangeX = cameraBodyCloseUpTransform.localEulerAngles.x - cameraOriginalRotation.x;
+            StopAllCoroutines();
             StartCoroutine(OnCollisionCameraSwitch());
         }
     }
@@ -114,6 +116,7 @@ public class CameraCollisionController : MonoBehaviour
             positionChangeY = cameraBodyUpTranform.localPosition.y - cameraOriginalPosition.y;
             positionChangeZ = cameraBodyUpTranform.localPosition.z - cameraOriginalPosition.z;
             rotationChangeX = cameraBodyUpTranform.localEulerAngles.x - cameraOriginalRotation.x;
+            StopAllCoroutines();
             StartCoroutine(OnNoCollisionCameraSwitch());
         }
         else if (obj.CompareTag("MermaidHome"))
@@ -122,6 +125,7 @@ public class CameraCollisionController : MonoBehaviour
             positionChangeY = cameraBodyCloseUpTransform.localPosition.y - cameraOriginalPosition.y;
             positionChangeZ = cameraBodyCloseUpTransform.localPosition.z - cameraOriginalPosition.z;
             rotationChangeX = cameraBodyCloseUpTransform.localEulerAngles.x - cameraOriginalRotation.x;
+            StopAllCoroutines();
             StartCoroutine(OnNoCollisionCameraSwitch());
         }
     }

@@ -75,12 +75,12 @@ public class CameraPositionController : MonoBehaviour
     //resets camera positon from top back to front camera position
     public IEnumerator ResetWhaleCamera()
     {
-        // lerpPercentage starts at 0 and the loop needs it above 0, so the loop body never runs.
-        float lerpPercentage = 0;
+        // Counts down from 100 to the position SetWhaleCamera started from, 2 below and 14 ahead.
+        float lerpPercentage = 100;
         float changeYAxis = 2; float changeZAxis = 14;
         float cameraSwitchSpeed = 300;
         float positionY = 0; float positionZ = 0;
-        Vector3 cameraOriginalPosition = originalCamera.localPosition;
+        Vector3 cameraOriginalPosition = originalCamera.localPosition - new Vector3(0, changeYAxis, -changeZAxis);
 
         while (lerpPercentage > 0)
         {

@@ -153,6 +153,24 @@ public class LevelTests : InLevelTest
 		Assert.Equal(2f, Find("Main Camera").GetComponent<SmoothFollow>().height);
 	}
 
+	// A camera switch undone goes back to where it started: the camera body leaving the terrain halfway through its
+	// raise, the whale camera's anchor reset after it was set.
+	[Fact]
+	public void CameraSwitchesUndoneGoBackToWhereTheyStarted()
+	{
+		EnterLevel(1);
+		Play("touch CameraBody Terrain", "wait 0.1", "part CameraBody Terrain", "wait 0.5");
+		Assert.Equal(Vector3.zero, Find("CameraBody").transform.localPosition);
+		var cameras = Find("Manager").GetComponent<CameraPositionController>();
+		var anchor = Find("EmptyBody").transform;
+		cameras.StartCoroutine(cameras.SetWhaleCamera());
+		Play("wait 0.5");
+		Assert.Equal(new Vector3(0, 5, -21), anchor.localPosition);
+		cameras.StartCoroutine(cameras.ResetWhaleCamera());
+		Play("wait 0.5");
+		Assert.Equal(new Vector3(0, 3, -7), anchor.localPosition);
+	}
+
 	// Diving at the water's edge turns that edge off; a second of stick input with the land probe on land, past the edge,
 	// turns it on again.
 	[Fact]

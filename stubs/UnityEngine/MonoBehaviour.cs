@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.MonoBehaviour: Invoke by name on scaled time, coroutines, print.
+// Stand-in for UnityEngine.MonoBehaviour: Invoke by name on scaled time, coroutines (start, stop all), print.
 using System.Collections;
 
 namespace UnityEngine
@@ -23,5 +23,6 @@ namespace UnityEngine
 			var e = m.Invoke(this, m.GetParameters().Length == 1 ? new[] { value } : null) as IEnumerator;
 			return e == null ? null : Engine.StartCoroutine(this, e);
 		}
+		public void StopAllCoroutines() { Engine.StopCoroutines(this); }
 	}
 }
