@@ -36,13 +36,12 @@ public class GameOverManager : MonoBehaviour
 
 				this.transform.RotateAround (player.transform.position, Vector3.up, Time.deltaTime * rotationAngle);
 
-			} else {
+			} else if (!isCompleteRotation) {
 
 				Time.timeScale = 1;
 				isCompleteRotation = true;
 
 				if (isCompleteRotation) {
-					isCompleteRotation = false;
 					// Slow motion lasts until setIsLevelCompletion restores normal speed. Invoke
 					// delays use scaled time, so 2.5 s becomes about 4.2 real seconds.
 					Time.timeScale = 0.6f;

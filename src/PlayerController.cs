@@ -146,6 +146,11 @@ public class PlayerController : Player1
         isAttack = false;
     }
 
+    private void SetAttackFree()
+    {
+        isAttack = false;
+    }
+
     private void MoveBackCamera()
     {
         GameObject.FindWithTag("Manager").GetComponent<CameraPositionController>().ResetCamera();
@@ -156,12 +161,13 @@ public class PlayerController : Player1
     {
         Debug.Log("lordetec--PlayerController--MeleeAttack:");
         float attackTime = 0.32f;
-        // Makes attacks non-reentrant. The 0.32 s SetFree also clears isBusy and isJump.
+        // Makes attacks non-reentrant. The 0.32 s SetAttackFree clears isAttack alone, so a jump
+        // in progress keeps isBusy and isJump.
         if (!isAttack)
         {
             isAttack = true;
             Attack();
-            Invoke("SetFree", attackTime);
+            Invoke("SetAttackFree", attackTime);
         }
         
     }

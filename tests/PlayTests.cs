@@ -24,6 +24,21 @@ public class PlayTests : InLevelTest
 		Play("wait 6");
 		Assert.Equal(GameManager.GameState.LEVELCOMPLETE, State());
 		Assert.NotNull(Find("LevelComplete(Clone)"));
+		// The orbit's end queues one delayed completion call: none is left to fire once the result is shown.
+		Assert.False((bool)Build.Get(Find("Main Camera").GetComponent<GameOverManager>(), "isLevelCompletion"));
+	}
+
+	// An attack during a jump ends only the attack: the player stays off the stick until the jump ends (1.1 s).
+	[Fact]
+	public void AnAttackDuringAJumpLeavesTheJumpToRunOut()
+	{
+		EnterLevel(1);
+		var controller = Find("Player").GetComponent<PlayerController>();
+		controller.StartCoroutine(controller.Jump());
+		Play("stick 0 1", "click btn_Attack", "wait 0.6");
+		Assert.Equal(0f, Player().position.z);
+		Play("wait 1");
+		Assert.True(Player().position.z > 0);
 	}
 
 	// Career counts the level's own kind of prey down; the other kind is eaten but not counted.
