@@ -232,7 +232,7 @@ public Image increaseTimerFillBar;
                     if (_playerController.y != 0)
                         runBar.fillAmount -= runBar.fillAmount * Time.deltaTime * runBarDecreaseRate;
                 }
-                else
+                else if (!Variables.isPaused)
                 {
                     isBoost = false;
                     isRun = false;

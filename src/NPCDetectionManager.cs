@@ -205,7 +205,7 @@ public class NPCDetectionManager : MonoBehaviour
 
 			if (MyAdvertisementManager.OnGetMediaFlag() != 0)
 			{
-				collide.transform.localRotation = Quaternion.Euler(0, 90, collide.transform.localRotation.z);
+				collide.transform.localRotation = Quaternion.Euler(0, 90, collide.transform.localEulerAngles.z);
 			}
 		}
 

@@ -29,6 +29,6 @@ public class PlayerSpawnManager : MonoBehaviour {
 		// CrocodilePositionPerLevel needs an entry for every level index. The player keeps its
 		// current height and takes x/z and yaw from the spawn point.
 		Player.position = new Vector3 (CrocodilePositionPerLevel[UserPrefs.currentLevel].position.x, Player.position.y, CrocodilePositionPerLevel [UserPrefs.currentLevel].position.z);
-		Player.rotation = Quaternion.Euler (Player.rotation.x, CrocodilePositionPerLevel [UserPrefs.currentLevel].eulerAngles.y, Player.rotation.z);
+		Player.rotation = Quaternion.Euler (Player.eulerAngles.x, CrocodilePositionPerLevel [UserPrefs.currentLevel].eulerAngles.y, Player.eulerAngles.z);
     }
 }
