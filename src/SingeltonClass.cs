@@ -34,7 +34,7 @@ public class SingeltonClass<T> : MonoBehaviour where T : Component
         {
             _instance = this as T;
             
-        }else{
+        }else if (_instance != this){
             // The whole GameObject is destroyed, including any other components on it.
             Destroy(gameObject);
         }

@@ -1,3 +1,4 @@
+using UnityEngine;
 using Xunit;
 
 public class LaunchTests : GameTest
@@ -22,5 +23,20 @@ public class LaunchTests : GameTest
 		Launch();
 		var sound = UnityEngine.Object.FindObjectOfType<SoundManager>();
 		Assert.True(sound.musicSource.mute && sound.effectSource.mute && sound.moveSource.mute);
+	}
+
+	// A scene script that reads a manager's Instance before the manager's Awake gets that manager, which stays.
+	[Fact]
+	public void AManagerReadBeforeItsAwakeStays()
+	{
+		StandIn.RegisterScene("MenuScene", 0, () =>
+		{
+			var gm = new GameObject("GameManager", typeof(GameManager), typeof(GDPRManager));
+			Assert.Same(gm.GetComponent<GameManager>(), GameManager.Instance);
+			Assert.Same(gm.GetComponent<GDPRManager>(), GDPRManager.Instance);
+		});
+		Application.LoadLevel("MenuScene");
+		StandIn.Frame(0.1f);
+		Assert.NotNull(Find("GameManager"));
 	}
 }
