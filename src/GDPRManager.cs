@@ -73,8 +73,8 @@ public class GDPRManager : SingeltonClass<GDPRManager>
         Debug.Log($"mopub >> CheckInternetStatus called");
         if (Application.internetReachability != NetworkReachability.NotReachable)
         {
-            // The game stays paused from here until a branch of the location lookup sets it back
-            // to 1 or the popup takes over.
+            // The game stays paused from here until the location lookup answers; the consent popup
+            // pauses it again.
             Time.timeScale = 0;
             isInternetAvailable = true;
             DetectLocation();
@@ -98,11 +98,11 @@ public class GDPRManager : SingeltonClass<GDPRManager>
 
         WWW www = new WWW(api);
         yield return www;
+        Time.timeScale = 1;
 
-        // On a failed request the game runs on and no ads start.
+        // On a failed request no ads start.
         if (www.error != null)
         {
-            Time.timeScale = 1;
             yield break;
         }
 
@@ -121,7 +121,6 @@ public class GDPRManager : SingeltonClass<GDPRManager>
             if (isConsentGiven)
             {
                 InitializeAds(true);
-                Time.timeScale = 1;
             }
         }
         else

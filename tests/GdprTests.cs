@@ -127,10 +127,13 @@ public class GdprTests : MenuTest
 		Assert.False(GameAnalyticsSDK.GameAnalytics.Initialized);
 	}
 
-	[Fact]
-	public void AFailedLookupLetsTheGameRunWithoutAds()
+	// An error answer, or a Wi-Fi login page in place of the lookup's answer.
+	[Theory]
+	[InlineData("{}", 500)]
+	[InlineData("<html><body>Sign in to this Wi-Fi</body></html>", 200)]
+	public void AFailedLookupLetsTheGameRunWithoutAds(string answer, int status)
 	{
-		using (var lookup = new Lookup("{}", 500))
+		using (var lookup = new Lookup(answer, status))
 		{
 			LaunchOnline(lookup);
 			UntilAnswered();
