@@ -106,13 +106,13 @@ public class MenuManager : SingeltonBase<MenuManager> {
     public void SkipNextAndJumpToAfterThatMenu()
     {
         Debug.Log("devB--MenuManager--SkipNextAndJumpToAfterThatMenu");
-        // Jumps two entries, so the screen destroyed below is the skipped one at currentMenu - 1,
-        // not the one actually showing before the call.
+        // Jumps two entries, so the screen destroyed below, the one showing before the call, is at
+        // currentMenu - 2.
         currentMenu = currentMenu + 2;
         ChangeState();
         MyAdvertisementManager.OnShowNativeAds(3);
         Instantiate(MenusArray[currentMenu]);
-        Destroy(GameObject.FindWithTag(MenusArray[currentMenu - 1].name)); 
+        Destroy(GameObject.FindWithTag(MenusArray[currentMenu - 2].name)); 
     }
 
     public void SwitchPreviousMenu() {
@@ -135,9 +135,8 @@ public class MenuManager : SingeltonBase<MenuManager> {
     }
 
     public void ReloadCurrentMenu() {
-        // Assumes the screen to drop sits one index below currentMenu; with currentMenu 0 this
-        // reads index -1 and throws.
-        Destroy(GameObject.FindWithTag(MenusArray[currentMenu - 1].name));
+        // The screen showing is dropped and a fresh copy of it made.
+        Destroy(GameObject.FindWithTag(MenusArray[currentMenu].name));
         Resources.UnloadUnusedAssets();
         Instantiate(MenusArray[currentMenu]);
     }
@@ -292,8 +291,9 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 Resources.UnloadUnusedAssets();
                 SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
                 // The state is restored first so StartMenu rebuilds the screen for that previous
-                // state; a failed level's popup is reopened by the state change alone.
-                if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LEVELFAIL)
+                // state, unless it is still open beneath; a failed level's popup is reopened by the
+                // state change alone.
+                if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LEVELFAIL && !GameObject.FindWithTag(MenusArray[currentMenu].name))
                     SingeltonBase<MenuManager>.Instance.StartMenu();
                 } return;
             case GameManager.GameState.LEVELSETTINGS: {
