@@ -41,8 +41,8 @@ public class LevelCompleteListener : MonoBehaviour {
 
 		// Unlocks one more level only when the player just beat the highest unlocked level and it
 		// is not the final one, so replaying an earlier level never unlocks anything.
-		if (UserPrefs.unlockLevelsArrays [0] == UserPrefs.currentLevel+1 && UserPrefs.currentLevel < Constants.levelsPerEpisode - 1) {
-			UserPrefs.unlockLevelsArrays [0]++;
+		if (UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1] == UserPrefs.currentLevel+1 && UserPrefs.currentLevel < Constants.levelsPerEpisode - 1) {
+			UserPrefs.unlockLevelsArrays [UserPrefs.currentEpisode - 1]++;
 		}
 		UserPrefs.Save ();
 
@@ -157,6 +157,7 @@ public class LevelCompleteListener : MonoBehaviour {
 			// episodeUnlockArray.
 			if (UserPrefs.currentEpisode < UserPrefs.unlockLevelsArrays.Length) {
 				UserPrefs.episodeUnlockArray[UserPrefs.currentEpisode] = true;
+				UserPrefs.currentEpisode++;
 				UserPrefs.currentLevel = 0;
 				UserPrefs.Save();
 				setMissionType ();

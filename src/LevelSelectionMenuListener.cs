@@ -34,17 +34,17 @@ public class LevelSelectionMenuListener:MonoBehaviour
 	}
 
 	/// <summary>
-	/// Jumps to the page holding the highest unlocked level of the first episode, six levels per
+	/// Jumps to the page holding the highest unlocked level of the current episode, six levels per
 	/// page: 13 unlocked gives two next-page moves.
 	/// </summary>
 	void setCurrentLevelScreen() {
-		if (UserPrefs.unlockLevelsArrays[0] > 6) {
+		if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] > 6) {
 			NextOnCLick ();
 		}
-		if (UserPrefs.unlockLevelsArrays[0] > 12) {
+		if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] > 12) {
 			NextOnCLick ();
 		}
-		if (UserPrefs.unlockLevelsArrays[0] > 18) {
+		if (UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1] > 18) {
 			NextOnCLick ();
 		}
 	}
