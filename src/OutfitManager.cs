@@ -175,10 +175,9 @@ public class OutfitManager : MonoBehaviour
 
     public void hideOutfitNormal()
     {
-        // Disables only the container renderer of the glasses. Glasses with child renderers, those
-        // other than index 0, stay visible.
+        // The glasses' renderers sit on the container (index 0) or on its children (the others).
         if (currentHat != null) currentHat.GetComponent<MeshRenderer>().enabled = false;
-        if (currentGlasses != null) currentGlasses.GetComponent<MeshRenderer>().enabled = false;
+        if (currentGlasses != null) foreach (MeshRenderer r in currentGlasses.GetComponentsInChildren<MeshRenderer>()) r.enabled = false;
     }
 
     public void meow()

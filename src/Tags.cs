@@ -82,7 +82,7 @@ public class Tags
 	public const string AlignedArrow = "AlignedArrow"; 
 	
 	//Buttons Tags
-	public const string btn_Up = "btn_Down";
+	public const string btn_Up = "btn_Up";
 	public const string btn_Down = "btn_Down";
 	
 	//Terrain Tag
