@@ -78,6 +78,16 @@ public class EndOfLevelTests : InLevelTest
 		Assert.NotNull(Find("btn_PlayMM"));
 	}
 
+	// Close takes the fail popup away.
+	[Fact]
+	public void CloseTakesTheFailPopupAway()
+	{
+		EnterLevel(1);
+		Starve();
+		Play("click btn_Close", "wait 0.1");
+		Assert.Null(Find("LevelFail(Clone)"));
+	}
+
 	// Skip with the next level unlocked plays it for free.
 	[Fact]
 	public void SkipPlaysAnUnlockedNextLevelForFree()
@@ -171,17 +181,18 @@ public class EndOfLevelTests : InLevelTest
 		Assert.True(Player().position.z > 5);
 	}
 
-	// Restart plays the level again with its whole target; Home goes to the main menu.
+	// Restart plays the level again with its kind and whole target; Home goes to the main menu.
 	[Fact]
 	public void PauseRestartResetsTheTargetAndHomeGoesToTheMenu()
 	{
-		EnterLevel(2, 2);
+		EnterLevel(4, 4);
 		Play("touch Mouth Person", "wait 0.5");
-		Assert.Equal(1, Variables.currentMissionCount);
+		Assert.Equal(3, Variables.currentMissionCount);
 		Play("click btn_pause", "wait 0.1", "click btn_Restart", "wait 1");
 		Assert.Equal(S.GAMEPLAY, State());
-		Assert.Equal(2, Variables.currentMissionCount);
-		Assert.Equal("2", Label("lbl_PreyCount"));
+		Assert.Equal(Constants.LevelType.HUMAN_KILLING, Constants.currentLevelType);
+		Assert.Equal(4, Variables.currentMissionCount);
+		Assert.Equal("4", Label("lbl_PreyCount"));
 		Assert.NotNull(Find("Person"));
 		Play("click btn_pause", "wait 0.1", "click btn_Home", "wait 1");
 		Assert.Equal(S.MAINMENU, State());
