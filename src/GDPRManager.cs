@@ -133,7 +133,6 @@ public class GDPRManager : SingeltonClass<GDPRManager>
             userConsentResponse = true;
             SaveInPlayerPrefs();
             InitializeAds();
-            Time.timeScale = 1;
         }
         Debug.Log(jsonDict.continent_name);
     }
