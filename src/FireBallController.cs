@@ -29,7 +29,7 @@ public class FireBallController : Spell
         if (obj.CompareTag("Enemy"))
         {
             // Enemy objects must have an NPCEnemy component, or this line throws.
-            obj.GetComponent<NPCEnemy>().getHit(2);
+            obj.GetComponent<NPCEnemy>().getHit(Constants.FIREBALL_SPELL_DAMAGE);
             Instantiate(fireBallExplosion, this.transform.position, this.transform.rotation);
             Destroy(spellTransform.gameObject);
         }
