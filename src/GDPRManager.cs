@@ -108,10 +108,10 @@ public class GDPRManager : SingeltonClass<GDPRManager>
 
 
         // Only continent_name is read; any other field in the response is ignored.
-        var jsonDict = JsonUtility.FromJson<ContinentName>(www.text);
-        Debug.Log($"mopub >> Continent name: " + jsonDict.continent_name);
+        var location = JsonUtility.FromJson<ContinentName>(www.text);
+        Debug.Log($"mopub >> Continent name: " + location.continent_name);
         // The match is exact and case-sensitive, so any other value counts as outside Europe.
-        if (jsonDict.continent_name == "Europe")
+        if (location.continent_name == "Europe")
         {
             Debug.Log($"mopub >> DetectLocationCalled:Europe Country");
             isEuropeRegion = true;
@@ -134,7 +134,7 @@ public class GDPRManager : SingeltonClass<GDPRManager>
             SaveInPlayerPrefs();
             InitializeAds();
         }
-        Debug.Log(jsonDict.continent_name);
+        Debug.Log(location.continent_name);
     }
 
     public void DisplayConsetPanel_FirstTime()
