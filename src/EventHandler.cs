@@ -100,8 +100,8 @@ public Image increaseTimerFillBar;
         // Reuses an existing Referrer object so only one is created.
         if (GameObject.FindWithTag("Referrer") == null)
         {
-            GameObject g = (GameObject)Instantiate(Resources.Load("Referrer"));
-            spriteReferences = g.GetComponent<ReferenceScript>();
+            GameObject referrer = (GameObject)Instantiate(Resources.Load("Referrer"));
+            spriteReferences = referrer.GetComponent<ReferenceScript>();
         }
         else
             spriteReferences = GameObject.FindWithTag("Referrer").GetComponent<ReferenceScript>();
