@@ -157,7 +157,7 @@ public class LevelSelectionMenuListener:MonoBehaviour
 			levelButtons [i].transform.GetChild (0).gameObject.SetActive (false);
 		}
 
-		for (int i = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]; i < 24; i++) {
+		for (int i = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]; i < Constants.levelsPerEpisode; i++) {
 			// The first locked level stays clickable so it can be bought; later ones are disabled.
 			if (i == UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode-1]) {
 				levelButtons [i].interactable = true;
