@@ -39,7 +39,7 @@ public class GlassesToggleController : MonoBehaviour
     public void onToggleClicked(int currGlasses)
     {
         preGlasses = UserPrefs.catData[UserPrefs.playerID].currGlasses;
-        for (int i = 0; i < 3; i++)
+        for (int i = 0; i < Variables.totalCats; i++)
         {
             UserPrefs.catData[i].currGlasses = currGlasses;
             cats[i].GetComponent<CuteCatOutfitController>().hideGlasses(preGlasses);

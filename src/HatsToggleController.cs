@@ -25,7 +25,7 @@ public class HatsToggleController : MonoBehaviour {
 	/// </summary>
 	public void onToggleClicked(int currHat){
 		preHat = UserPrefs.catData[UserPrefs.playerID].currHat;
-		for(int i=0;i<3;i++){
+		for(int i=0;i<Variables.totalCats;i++){
             UserPrefs.catData[i].currHat = currHat;
 			cats[i].GetComponent<CuteCatOutfitController>().hideHat(preHat);
 			cats[i].GetComponent<CuteCatOutfitController>().showHat(i);
