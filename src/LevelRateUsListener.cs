@@ -55,13 +55,13 @@ public class LevelRateUsListener : MonoBehaviour
 		}
 		else
 		{
-			string x = name;
+			string buttonName = name;
 			
 			// Star buttons end in their star count: a name ending in 3 turns on Image1 to Image3.
 			// A non-digit gives -1, so no star lights.
-			int num = (int)char.GetNumericValue(x[x.Length-1]);
+			int starCount = (int)char.GetNumericValue(buttonName[buttonName.Length-1]);
 			
-			for(int i=1;i<=num;i++)
+			for(int i=1;i<=starCount;i++)
 			{
 				string imageName = "Image"+i;
                 starsPanel.transform.Find(imageName).gameObject.GetComponent<Toggle>().isOn = true;
