@@ -4,10 +4,10 @@ public class GameOverManager : MonoBehaviour
 {
 
 	GameObject player;
-	float rotate;
+	float rotatedAngle;
 	bool isRotateCamera = false;
 	Animator anim;
-	private int rotationAngle = 250;
+	private int rotationSpeed = 250;
 	private bool isCompleteRotation = false;
  	private bool isLevelCompletion = false;
 	private enum LevelState { LEVELCOMPLETE, LEVELFAIL }
@@ -28,13 +28,13 @@ public class GameOverManager : MonoBehaviour
 			
 			// Orbits the player until 150 degrees are covered. At 250 deg/s and timeScale 0.5,
 			// that takes about 1.2 real seconds.
-			if (rotate < 150) {
+			if (rotatedAngle < 150) {
 
 				// SmoothFollow is switched off so it does not fight the orbit.
 				this.GetComponent<SmoothFollow> ().enabled = false;
-				rotate += rotationAngle * Time.deltaTime;
+				rotatedAngle += rotationSpeed * Time.deltaTime;
 
-				this.transform.RotateAround (player.transform.position, Vector3.up, Time.deltaTime * rotationAngle);
+				this.transform.RotateAround (player.transform.position, Vector3.up, Time.deltaTime * rotationSpeed);
 
 			} else if (!isCompleteRotation) {
 
