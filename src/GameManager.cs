@@ -429,9 +429,9 @@ public class GameManager : SingeltonBase<GameManager>
     }
 
     // a method to display the time ...called from the timer script
-    public void ShowTime(int price)
+    public void ShowTime(int time)
     {
-        GameObject.FindWithTag("TimerText").SendMessage("ScaledTimerText", price, SendMessageOptions.RequireReceiver);
+        GameObject.FindWithTag("TimerText").SendMessage("ScaledTimerText", time, SendMessageOptions.RequireReceiver);
     }
     public void Print(string text, DebugType type)
     {
