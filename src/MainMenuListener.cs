@@ -132,10 +132,10 @@ public class MainMenuListener :  MonoBehaviour {
 		if (isPlayButton) {
 			GetComponent<RectTransform> ().localScale = Vector3.Lerp (GetComponent<RectTransform> ().localScale, targetScale, Time.deltaTime * 3);
 			if (GetComponent<RectTransform> ().localScale.x > 1.19f) {
-				targetScale = targetScale = new Vector3 (1f, 1f, 1f);
+				targetScale = new Vector3 (1f, 1f, 1f);
 			}
 			if (GetComponent<RectTransform> ().localScale.x < 1.01f) {
-				targetScale = targetScale = new Vector3 (1.2f, 1.2f, 1.2f);
+				targetScale = new Vector3 (1.2f, 1.2f, 1.2f);
 			}
 		}
 	}
