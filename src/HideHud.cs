@@ -13,6 +13,6 @@ public class HideHud : MonoBehaviour {
 	/// </summary>
 	private void hidehud()
 	{
-		GameObject.FindWithTag("Hud").gameObject.SetActive(false);
+		GameObject.FindWithTag("Hud").SetActive(false);
 	}
 }

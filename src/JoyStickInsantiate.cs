@@ -24,7 +24,7 @@ public class JoyStickInsantiate: MonoBehaviour {
                 if (joystick != null)
                 {
 
-                    Destroy(joystick.gameObject);
+                    Destroy(joystick);
 
                 }
 

@@ -34,7 +34,7 @@ public class LevelCompleteListener : MonoBehaviour {
 			UserPrefs.Save ();
 		} else {
 			btnNext.gameObject.SetActive (true);
-			btnLeaderboard.gameObject.SetActive (false);
+			btnLeaderboard.SetActive (false);
 		}
 
 		manager = GameObject.Find ("Manager");
