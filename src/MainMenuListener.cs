@@ -52,7 +52,7 @@ public class MainMenuListener :  MonoBehaviour {
 		hash.Add("time", 3);
 		hash.Add("axis", "x");
 		hash.Add("looktarget", GameObject.Find("MenuPlayers").transform.GetChild(0).position);
-		hash.Add("position", GameObject.Find("pos1").gameObject.transform.position);
+		hash.Add("position", GameObject.Find("pos1").transform.position);
 		
 		iTween.MoveTo(GameObject.Find("Main Camera"), hash);
 
@@ -132,10 +132,10 @@ public class MainMenuListener :  MonoBehaviour {
 		if (isPlayButton) {
 			GetComponent<RectTransform> ().localScale = Vector3.Lerp (GetComponent<RectTransform> ().localScale, targetScale, Time.deltaTime * 3);
 			if (GetComponent<RectTransform> ().localScale.x > 1.19f) {
-				targetScale = targetScale = new Vector3 (1f, 1f, 1f);
+				targetScale = new Vector3 (1f, 1f, 1f);
 			}
 			if (GetComponent<RectTransform> ().localScale.x < 1.01f) {
-				targetScale = targetScale = new Vector3 (1.2f, 1.2f, 1.2f);
+				targetScale = new Vector3 (1.2f, 1.2f, 1.2f);
 			}
 		}
 	}
