@@ -241,7 +241,7 @@ public class Player1 : MonoBehaviour
                 UserPrefs.thunderSpellCounter--;
             GameObject spell = isFire ? playerPower.getFireBallSpell() : playerPower.getThunderSpell();
             Transform castBody = transform.Find(Constants.SPELL_CAST_BODY);
-            spellPower = (GameObject)Instantiate(spell, castBody.position, castBody.rotation);
+            spellPower = Instantiate(spell, castBody.position, castBody.rotation);
             spellPower.transform.SetParent(castBody);
             isSpellCast = true;
             UserPrefs.Save();
