@@ -74,7 +74,7 @@ public class Player1 : MonoBehaviour
 
 
         playerPower = new PlayerPower();
-        playerHealth = new PlayerHealth(20);
+        playerHealth = new PlayerHealth(Constants.PLAYER_TOTAL_HEALTH);
         controller = GetComponent<CharacterController>();
     }
 
