@@ -42,9 +42,9 @@ public class PlayerHealth
     }
     public void regenerateHealth()
     {
-        // The cap is a fixed 20, not totalhealth, so it only matches the 20 that Player1 passes
-        // in.
-        if (this.currentHealth < 20)
+        // The cap is Constants.PLAYER_TOTAL_HEALTH, not totalhealth, so it only matches the value
+        // Player1 passes in.
+        if (this.currentHealth < Constants.PLAYER_TOTAL_HEALTH)
         {
             this.currentHealth += 1;
         }
