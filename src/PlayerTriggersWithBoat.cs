@@ -21,9 +21,9 @@ public class PlayerTriggersWithBoat : MonoBehaviour {
 			// Destroy is deferred to the end of the frame, so the debris below still spawns. The
 			// debris is made dynamic and removed after 2 s.
 			Destroy (gameObject);
-			GameObject father = (GameObject)Instantiate (Resources.Load ("Props/wood_animation_for_boat_ 1"), collide.transform.position, Quaternion.identity);
-			father.GetComponent<Rigidbody> ().isKinematic = false;
-			Destroy (father, 2);
+			GameObject debris = (GameObject)Instantiate (Resources.Load ("Props/wood_animation_for_boat_ 1"), collide.transform.position, Quaternion.identity);
+			debris.GetComponent<Rigidbody> ().isKinematic = false;
+			Destroy (debris, 2);
 
 		}
 	}
