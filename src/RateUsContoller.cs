@@ -21,13 +21,13 @@ public class RateUsContoller : MonoBehaviour
 
     public void BtnOnClick()
     {
-        string x = name;
+        string buttonName = name;
 
         // The last digit of the button name is the rating: a name ending in 4 shows filled Image1
         // to Image4 and hides the matching empty ones.
-        int num = (int)char.GetNumericValue(x[x.Length - 1]);
+        int starCount = (int)char.GetNumericValue(buttonName[buttonName.Length - 1]);
 
-        for (int i = 1; i <= num; i++)
+        for (int i = 1; i <= starCount; i++)
         {
 
             string imageName = "Image" + i;
@@ -36,7 +36,7 @@ public class RateUsContoller : MonoBehaviour
 
         }
 
-        for (int i = 1; i <= num; i++)
+        for (int i = 1; i <= starCount; i++)
         {
 
             string imageName = "Image" + i;
