@@ -30,7 +30,7 @@ public class ThunderBallController : Spell
         if (obj.CompareTag("Enemy"))
         {
             // Enemy objects must have an NPCEnemy component, or this line throws.
-            obj.GetComponent<NPCEnemy>().getHit(4);
+            obj.GetComponent<NPCEnemy>().getHit(Constants.THUNDER_SPELL_DAMAGE);
             Instantiate(thunderBallExplosion, this.transform.position, this.transform.rotation);
             Destroy(spellTransform.gameObject);
         }
