@@ -4,7 +4,7 @@ using System;
 
 public class TutorialTrigger : MonoBehaviour {
 
-    bool check;
+    bool chaseTutorialShown;
 
     [SerializeField]
     GameObject ChasePopup;
@@ -40,9 +40,9 @@ public class TutorialTrigger : MonoBehaviour {
     void OnTriggerEnter(Collider col)
     {
         // Shows at most once per scene, and only in career mode on level 1.
-        if((Variables._gameMode.Equals(GameManager.GameMode.CAREER)) &&  col.gameObject.CompareTag("Enemy") && UserPrefs.currentLevel == 1 && !check)
+        if((Variables._gameMode.Equals(GameManager.GameMode.CAREER)) &&  col.gameObject.CompareTag("Enemy") && UserPrefs.currentLevel == 1 && !chaseTutorialShown)
         {
-            check = true;
+            chaseTutorialShown = true;
             if(ChasePopup)
             {
                 ChasePopup.GetComponent<Image>().enabled = true;
