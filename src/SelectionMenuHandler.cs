@@ -571,12 +571,12 @@ public class SelectionMenuHandler : MonoBehaviour {
 	{
 		UserPrefs.catData = new List<Cat> ();
 		for (int i = 0; i < Variables.totalCats; i++) {
-			Cat temp = new Cat ();
-			temp.catNo = i;
+			Cat cat = new Cat ();
+			cat.catNo = i;
 			if (i == 0) {
-				temp.catUnlocked = true;
+				cat.catUnlocked = true;
 			}
-			UserPrefs.catData.Add (temp);
+			UserPrefs.catData.Add (cat);
 		}
 		UserPrefs.Save ();
 	}
