@@ -2,7 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// Job 21: interstitial and video through AdsManager (MoPub), the aggregation SDK's native, banner, video and plaque calls.
+// Interstitial and video through AdsManager (MoPub), the aggregation SDK's native, banner, video and plaque calls.
 public class AdsTests : GameTest
 {
 	const string Interstitial = "YOUR_MOPUB_INTERSTITIAL_AD_UNIT_ID", Video = "YOUR_MOPUB_VIDEO_AD_UNIT_ID";

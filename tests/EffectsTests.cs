@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Job 23: effects and small components, each held by a scene or prefab and seen as a play session reaches it.
+// Effects and small components, each held by a scene or prefab and seen as a play session reaches it.
 public class EffectsTests : InLevelTest
 {
 	static Transform T(string name) { return Find(name).transform; }

@@ -6,7 +6,7 @@ using S = GameManager.GameState;
 // The level complete and level failed popups, the skip rules, pause and the back key.
 public class EndOfLevelTests : InLevelTest
 {
-	// Job 15: the win pays 50 coins, unlocks level 2 (saved), freezes the HUD; Next plays level 2.
+	// The win pays 50 coins, unlocks level 2 (saved), freezes the HUD; Next plays level 2.
 	[Fact]
 	public void LevelCompleteRewardsUnlocksAndNextPlaysLevelTwo()
 	{
@@ -62,7 +62,7 @@ public class EndOfLevelTests : InLevelTest
 		Assert.False(next.GetComponent<Image>().enabled);
 	}
 
-	// Job 16: after a fail, Retry plays the level again with full health (and it stays in play); Home goes to the menu.
+	// After a fail, Retry plays the level again with full health (and it stays in play); Home goes to the menu.
 	[Fact]
 	public void LevelFailedRetryPlaysAgainAndHomeGoesToTheMenu()
 	{
@@ -160,7 +160,7 @@ public class EndOfLevelTests : InLevelTest
 		Assert.Equal(23, UserPrefs.currentLevel);
 	}
 
-	// Job 17: pause freezes the HUD, the joystick and the health drain; resume frees them.
+	// Pause freezes the HUD, the joystick and the health drain; resume frees them.
 	[Fact]
 	public void PauseFreezesTheLevelAndResumeFreesIt()
 	{

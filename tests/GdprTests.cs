@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 using UnityEngine;
 using Xunit;
 
-// Job 2: the region lookup, the consent popup in Europe, the saved answer, MoPub started with or without consent.
+// The region lookup, the consent popup in Europe, the saved answer, MoPub started with or without consent.
 public class GdprTests : MenuTest
 {
 	// The region lookup service on this machine: every request gets the same answer.
@@ -153,7 +153,7 @@ public class GdprTests : MenuTest
 		Assert.Null(Find("GDPRConsentPopup"));
 	}
 
-	// Job 4: the settings' consent button asks again, only a player known to be in Europe.
+	// The settings' consent button asks again, only a player known to be in Europe.
 	[Theory]
 	[InlineData(1)]
 	[InlineData(0)]

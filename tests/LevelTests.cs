@@ -41,7 +41,7 @@ public abstract class InLevelTest : GameTest
 
 public class LevelTests : InLevelTest
 {
-	// Job 9: the HUD, the spawn point of the level, the mission popup, the chase tutorial, nearby NPCs woken.
+	// The HUD, the spawn point of the level, the mission popup, the chase tutorial, nearby NPCs woken.
 	[Fact]
 	public void LoadingLevelTwoShowsItsHudMissionAndChaseTutorial()
 	{
@@ -76,7 +76,7 @@ public class LevelTests : InLevelTest
 		Assert.Equal(3f * (level - 1), Player().position.x);
 	}
 
-	// Job 10: walk with the stick, run, swim in water (the spray once moving there) and walk out, the camera follows,
+	// Walk with the stick, run, swim in water (the spray once moving there) and walk out, the camera follows,
 	// camera mode, the touch joystick made where a touch begins and gone when it ends.
 	[Fact]
 	public void PlayerWalksRunsAndSwimsWithTheCameraFollowing()

@@ -45,7 +45,7 @@ public abstract class MenuTest : GameTest
 	}
 }
 
-// Jobs 3 (main menu) and 4 (settings and the popups SubMenusListener handles).
+// The main menu, and the settings and the popups SubMenusListener handles.
 public class MenuTests : MenuTest
 {
 	[Fact]

@@ -2,7 +2,7 @@ using RAIN.Core;
 using UnityEngine;
 using Xunit;
 
-// Job 18: the characters of a level (allies, the jellyfish, quest NPCs, swimmers, jet skis, boats) and the range wake-up.
+// The characters of a level (allies, the jellyfish, quest NPCs, swimmers, jet skis, boats) and the range wake-up.
 public class NpcTests : GameTest
 {
 	void EnterLevel1()

@@ -4,7 +4,7 @@ using Xunit;
 // Attacking and eating, the health drain, massacre mode and the size boost.
 public class PlayTests : InLevelTest
 {
-	// Job 11: a bite, the prey caught and carried, health refilled, the target counted, the level complete at zero.
+	// A bite, the prey caught and carried, health refilled, the target counted, the level complete at zero.
 	[Fact]
 	public void EatingTheOnlyPreyOfLevelOneCompletesIt()
 	{
@@ -67,7 +67,7 @@ public class PlayTests : InLevelTest
 		Assert.Equal(0, Variables.currentMissionCount);
 	}
 
-	// Job 12: the health bar drains (0.01 a second), warns below 0.3, and fails the level when empty.
+	// The health bar drains (0.01 a second), warns below 0.3, and fails the level when empty.
 	[Fact]
 	public void HealthDrainsAndAnEmptyBarFailsTheLevel()
 	{
@@ -84,7 +84,7 @@ public class PlayTests : InLevelTest
 		Assert.Equal(1, UserPrefs.unlockLevelsArrays[0]);
 	}
 
-	// Job 13: massacre runs, counts kills up for 120 s from the first move, with no health drain, and saves the score.
+	// Massacre runs, counts kills up for 120 s from the first move, with no health drain, and saves the score.
 	[Fact]
 	public void MassacreCountsKillsUntilTheTimerEndsAndSavesTheScore()
 	{
@@ -111,7 +111,7 @@ public class PlayTests : InLevelTest
 		Assert.Equal(6, UserPrefs.unlockLevelsArrays[0]);
 	}
 
-	// Job 14: the size button grows the player for 10 s and empties its bar; a press before the bar is full again does nothing.
+	// The size button grows the player for 10 s and empties its bar; a press before the bar is full again does nothing.
 	[Fact]
 	public void SizeBoostGrowsThePlayerForTenSeconds()
 	{

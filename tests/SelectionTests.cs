@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 5 (character and outfit selection) and 6 (player unlock).
+// Character and outfit selection, and player unlock.
 public class SelectionTests : MenuTest
 {
 	static readonly Vector3 OnScreen = new Vector3(0, 0.7f, 1.8f);
@@ -153,7 +153,7 @@ public class SelectionTests : MenuTest
 		Assert.Equal("Player2", Find("MainMenuPlayer").GetComponentInChildren<MeshRenderer>().material.name);
 	}
 
-	// Job 6: the unlock popup sells the player at its price.
+	// The unlock popup sells the player at its price.
 	[Fact]
 	public void UnlockingAPlayerPaysItsPriceAndLiftsTheLock()
 	{
@@ -200,7 +200,7 @@ public class SelectionTests : MenuTest
 	}
 }
 
-// Job 7: level selection.
+// Level selection.
 public class LevelSelectionTests : MenuTest
 {
 	void OpenLevels(int coins = 0, int levels = 1)

@@ -2,7 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-// Job 19: spells (cast, homing and damage, buying more); job 20: hints (buying hints, hint arrow, hint button).
+// Spells (cast, homing and damage, buying more); hints (buying hints, hint arrow, hint button).
 public class SpellAndHintTests : GameTest
 {
 	void EnterLevel1(int fire = 0, int thunder = 0, int coins = 0, int gems = 0)

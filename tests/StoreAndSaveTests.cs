@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-// Jobs 8 (store and purchases) and 22 (save and load).
+// Store and purchases, and save and load.
 public class StoreAndSaveTests : MenuTest
 {
 	void OpenStore()
