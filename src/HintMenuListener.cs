@@ -19,9 +19,9 @@ public class HintMenuListener : MonoBehaviour {
 			SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND);
 			// Three hints cost two gems; with fewer gems the player is sent to a store package
 			// instead of being charged.
-			if (UserPrefs.totalGems >= Constants.HINT_PRICE) {
-				UserPrefs.totalGems = UserPrefs.totalGems - Constants.HINT_PRICE;
-				UserPrefs.hints = UserPrefs.hints + Constants.HINT_ON_PURCHASE;
+			if (UserPrefs.totalGems >= 2) {
+				UserPrefs.totalGems = UserPrefs.totalGems - 2;
+				UserPrefs.hints = UserPrefs.hints + 3;
 				UserPrefs.Save ();
 				// The label is found once in Start, so it must exist with that tag when this menu
 				// opens.

@@ -112,7 +112,7 @@ public class LevelFailListener : MonoBehaviour {
 			Destroy (GameObject.FindGameObjectWithTag("LevelFail"));
 			Resources.UnloadUnusedAssets();
 
-			if (UserPrefs.totalCoins >= Constants.COINS_TO_SKIP_LEVEL) {
+			if (UserPrefs.totalCoins >= 50) {
 				GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND,GameManager.GameState.LEVELSKIP);
 			}
 			else{

@@ -179,7 +179,7 @@ public class LevelSelectionMenuListener:MonoBehaviour
 
 	void UnlockCurrentLevel() {
 		// Unlocking one level needs 50 coins; the charge itself happens in the state that opens.
-		if (UserPrefs.totalCoins >= Constants.COINS_TO_SKIP_LEVEL) {
+		if (UserPrefs.totalCoins >= 50) {
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LOCKEDLEVELUNLOCK);
 		} else {
 			SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.OUTOFCOINS);

@@ -19,7 +19,7 @@ public class LockedLevelSkip : MonoBehaviour
     {
         Destroy(GameObject.FindWithTag("LockedLevelSkip"));
         UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] = UserPrefs.unlockLevelsArrays[UserPrefs.currentEpisode - 1] + 1;
-        GameManager.Instance.SubtractCoins(Constants.COINS_TO_SKIP_LEVEL);
+        GameManager.Instance.SubtractCoins(50);
         UserPrefs.Save();
         Destroy(GameObject.FindGameObjectWithTag("LevelSelectionMenu").gameObject);
         GameManager.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, GameManager.GameState.LEVELSELECTIONMENU);
