@@ -28,12 +28,12 @@ public class GDPRManager : SingeltonClass<GDPRManager>
 
     private void OnEnable()
     {
-        MoPubManager.OnSdkInitalizedEvent += OnSdkInitializedEvent;
+        MoPubManager.OnSdkInitializedEvent += OnSdkInitializedEvent;
     }
 
     private void OnDisable()
     {
-        MoPubManager.OnSdkInitalizedEvent -= OnSdkInitializedEvent;
+        MoPubManager.OnSdkInitializedEvent -= OnSdkInitializedEvent;
     }
 
     /// <summary>

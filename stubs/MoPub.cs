@@ -19,16 +19,16 @@ public class MoPubBase
 
 public static class MoPubManager
 {
-	public static event Action<string> OnSdkInitalizedEvent;
+	public static event Action<string> OnSdkInitializedEvent;
 
 	internal static void RaiseSdkInitialized (string adUnitId)
 	{
-		if (OnSdkInitalizedEvent != null) OnSdkInitalizedEvent (adUnitId);
+		if (OnSdkInitializedEvent != null) OnSdkInitializedEvent (adUnitId);
 	}
 
 	internal static void Reset ()
 	{
-		OnSdkInitalizedEvent = null;
+		OnSdkInitializedEvent = null;
 	}
 }
 
