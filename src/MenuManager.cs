@@ -256,6 +256,21 @@ public class MenuManager : SingeltonBase<MenuManager> {
     }
 
     /// <summary>
+    /// Back from the store, by its Back button or the back key.
+    /// </summary>
+    public void CloseStore() {
+        Destroy(GameObject.FindWithTag("StoreMenu"));
+        //卸载未使用的资源。
+        Resources.UnloadUnusedAssets();
+        SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
+        // The state is restored first so StartMenu rebuilds the screen for that previous
+        // state, unless it is still open beneath; a failed level's popup is reopened by the
+        // state change alone.
+        if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LEVELFAIL && !GameObject.FindWithTag(MenusArray[currentMenu].name))
+            StartMenu();
+    }
+
+    /// <summary>
     /// An open thank-you popup takes priority over every state. Overlay states close their popup
     /// and return to the previous state; only after that do menu states step back one screen.
     /// </summary>
@@ -286,15 +301,7 @@ public class MenuManager : SingeltonBase<MenuManager> {
                 }
                 } return;
             case GameManager.GameState.STORE: {
-                Destroy(GameObject.FindWithTag("StoreMenu"));
-                //卸载未使用的资源。
-                Resources.UnloadUnusedAssets();
-                SingeltonBase<GameManager>.Instance.ChangeState(GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState());
-                // The state is restored first so StartMenu rebuilds the screen for that previous
-                // state, unless it is still open beneath; a failed level's popup is reopened by the
-                // state change alone.
-                if (SingeltonBase<GameManager>.Instance.GetCurrentGameState() != GameManager.GameState.LEVELFAIL && !GameObject.FindWithTag(MenusArray[currentMenu].name))
-                    SingeltonBase<MenuManager>.Instance.StartMenu();
+                CloseStore();
                 } return;
             case GameManager.GameState.LEVELSETTINGS: {
                 targetObj = GameObject.FindWithTag("LevelSettings");

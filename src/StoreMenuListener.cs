@@ -28,16 +28,7 @@ public class StoreMenuListener : MonoBehaviour {
 		} else if (this.name.Equals("btn_Package5")) {
 			SingeltonBase<GameManager>.Instance.PurchasePackage ("com.brilaro.mermaid.coins7500gems45");
 		} else if (this.name.Equals ("btn_Back")) {
-			Destroy (GameObject.FindWithTag ("StoreMenu"));
-			Resources.UnloadUnusedAssets ();
-			// Back to a failed level reopens its popup, and back to a menu still open beneath keeps
-			// it, without restarting the menu; from other states the menu is restarted.
-			if (SingeltonBase<GameManager>.Instance.GetPreviousGameState() != GameManager.GameState.LEVELFAIL && !GameObject.FindWithTag(SingeltonBase<MenuManager>.Instance.MenusArray[SingeltonBase<MenuManager>.Instance.currentMenu].name)) {
-				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState ());
-				SingeltonBase<MenuManager>.Instance.StartMenu ();
-			} else {
-				SingeltonBase<GameManager>.Instance.ChangeState (GameManager.SoundState.BUTTONCLICKSOUND, SingeltonBase<GameManager>.Instance.GetPreviousGameState ());
-			}
+			SingeltonBase<MenuManager>.Instance.CloseStore ();
 		}
 
 
